@@ -1,0 +1,33 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Starts the game afresh through the example's builders and plays it through the example's commands.
+public abstract class Play
+{
+    protected Play(RuntimePlatform platform = RuntimePlatform.LinuxPlayer)
+    {
+        AdMobAndroid.Reset();
+        MainScript.InterstitialRequested = MainScript.InterstitialShownInSelectRaceType = false;
+        MainScript.InterstitialCounter = 0;
+        UnityEngine.Random.seed = 7;
+        Levels.Start(platform);
+    }
+
+    protected static string Run(string command) => Shell.Execute(command);
+
+    protected static Drawing Button(string style) => Host.Drawn.Single(d => d.Kind == "button" && d.Name == style);
+
+    // Taps the button drawn with that style in the last frame.
+    protected static string Press(string style)
+    {
+        Vector2 c = Button(style).Centre;
+        return Run($"tap {c.x} {c.y}");
+    }
+
+    protected static bool Drew(string name) => Host.Drawn.Any(d => d.Name == name);
+
+    protected static string Level => Application.loadedLevelName;
+}
