@@ -5,7 +5,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Starts the game afresh through the example's builders and plays it through the example's commands.
-public abstract class Play
+public abstract class Play : System.IDisposable
 {
     protected Play(RuntimePlatform platform = RuntimePlatform.LinuxPlayer)
     {
@@ -15,6 +15,9 @@ public abstract class Play
         UnityEngine.Random.seed = 7;
         Levels.Start(platform);
     }
+
+    // No exception may be logged in any run.
+    public void Dispose() => Assert.Equal(0, Host.ExceptionCount);
 
     protected static string Run(string command) => Shell.Execute(command);
 
