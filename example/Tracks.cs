@@ -36,7 +36,7 @@ public static partial class Levels
         go.transform.rotation = Quaternion.Euler(0, heading - 90, 0);
         var box = go.AddComponent<BoxCollider>();
         box.isTrigger = true;
-        box.size = new Vector3(2, 6, 30);
+        box.size = new Vector3(2, 6, 40);
         return go;
     }
 
@@ -49,8 +49,11 @@ public static partial class Levels
 
         var waypoints = new GameObject("Waypoints");
         waypoints.SetActive(false);
-        float first = 22, last = length - 16;
-        for (int i = 0; i < count; i++) Line(i.ToString(), track, first + (i + 0.5f) * (last - first) / count, waypoints.transform);
+        // Evenly from the finish line to the grid; the last one just past the finish line, so that a lap
+        // is counted before the next waypoint starts again from 0.
+        float first = 27, last = length - 16;
+        for (int i = 0; i < count - 1; i++) Line(i.ToString(), track, first + (i + 0.5f) * (last - first) / (count - 1), waypoints.transform);
+        Line((count - 1).ToString(), track, length + 24, waypoints.transform);
         Fill(waypoints.AddComponent<WaypointsScript>());
         waypoints.SetActive(true);
 
@@ -77,7 +80,7 @@ public static partial class Levels
         coin.AddComponent<Renderer>();
         var coinBox = coin.AddComponent<BoxCollider>();
         coinBox.isTrigger = true;
-        coinBox.size = new Vector3(4, 4, 4);
+        coinBox.size = new Vector3(10, 4, 10);
         var coinBoost = coin.AddComponent<CoinBoostScript>();
         coinBoost.TouchInput = touch;
         Fill(coinBoost);

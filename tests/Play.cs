@@ -12,6 +12,7 @@ public abstract class Play : System.IDisposable
         AdMobAndroid.Reset();
         MainScript.InterstitialRequested = MainScript.InterstitialShownInSelectRaceType = false;
         MainScript.InterstitialCounter = 0;
+        MainScript.InterstitialPoppingFrequency = 1;
         UnityEngine.Random.seed = 7;
         Levels.Start(platform);
     }
@@ -33,4 +34,15 @@ public abstract class Play : System.IDisposable
     protected static bool Drew(string name) => Host.Drawn.Any(d => d.Name == name);
 
     protected static string Level => Application.loadedLevelName;
+
+    // Runs frames until the condition holds, at most for the given seconds.
+    protected static bool WaitUntil(System.Func<bool> condition, float seconds)
+    {
+        for (float t = 0; t < seconds; t += Host.FrameTime)
+        {
+            if (condition()) return true;
+            Host.Step();
+        }
+        return condition();
+    }
 }

@@ -229,11 +229,11 @@ transform.rigidbody.angularVelocity = Vector3.zero;
 			   var TargetDirCrossProduct = Vector3.Cross(transform.forward, TargetDir);
 				     var angle1 = TargetDirCrossProduct.y;
 				
-				    if(angle1 > 0 )
+				    if(angle1 < 0 )
 				    {
 				    	Left = true; Right = false;
 				    }
-				    else if(angle1 < 0 )
+				    else if(angle1 > 0 )
 				    {
 				    	Left = false; Right = true;
 				    }

@@ -937,6 +937,7 @@ public class LapTimeManagerScript : MonoBehaviour
             UpdateRaceTimeDigits() ;
             if ( RaceModeInt == 0 )
             {
+                CalculatePositionForCar() ;
                 CalculatePositionForCar2() ;
                 System.Int32 minWaypointIndexDifferenceToLagBehind = 2;
                 System.Single slowFactor = 0.5f;
