@@ -72,8 +72,9 @@ public static partial class Levels
         touch.GUITextureWheel.enabled = touch.GUITextureWheelApuSquare.enabled = false;
         Fill(touch);
 
-        var joystick = Hud("Joystick", 0.3f, 0.02f, 128, 128).gameObject.AddComponent<JoystickScript>();
-        joystick.buttonFire = Hud("JoystickFire", 0.5f, 0.02f, 64, 64);
+        // JoystickScript reads a touch from the screen's corner, so its texture sits there.
+        var joystick = Hud("Joystick", 0, 0, 128, 128).gameObject.AddComponent<JoystickScript>();
+        joystick.buttonFire = Hud("JoystickFire", 0.17f, 0, 64, 64);
 
         var coin = new GameObject("Coin");
         coin.SetActive(false);
