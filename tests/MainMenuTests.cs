@@ -37,47 +37,41 @@ public class MainMenuTests : Play
         Assert.True(Host.QuitRequested);
     }
 
+    // Opens the Main menu again, as on a device with the values set, and tells if the notice shows.
+    static bool CookieNoticeShows()
+    {
+        Host.LoadLevel("Main");
+        Host.Step();
+        return Drew("SkinCookieWindow.window");
+    }
+
     [Fact]
     public void CookieNoticeShowsInEuropeAndOkIsRemembered()
     {
         AndroidDevice.TimeZoneId = "Europe/Helsinki";
-        Host.LoadLevel("Main");
-        Host.Step();
-        Assert.True(Drew("SkinCookieWindow.window"));
+        Assert.True(CookieNoticeShows());
         Assert.Contains("url http://www.google.com/intl/en/policies/privacy/partners/", Press("SkinCookieWindowDetailsButton.button"));
         Assert.True(Drew("SkinCookieWindow.window"));
         Press("SkinCookieWindowOkButton.button");
         Assert.False(Drew("SkinCookieWindow.window"));
         Assert.Equal(1, PlayerPrefs.GetInt("CookiesAccepted"));
-        Host.LoadLevel("Main");
-        Host.Step();
-        Assert.False(Drew("SkinCookieWindow.window"));
+        Assert.False(CookieNoticeShows());
     }
 
     [Fact]
     public void CookieNoticeFollowsSimNetworkAndTimeZone()
     {
         AndroidDevice.TimeZoneId = "America/New_York";
-        Host.LoadLevel("Main");
-        Host.Step();
-        Assert.False(Drew("SkinCookieWindow.window"));
+        Assert.False(CookieNoticeShows());
         AndroidDevice.SimCountryIso = "fi";
-        Host.LoadLevel("Main");
-        Host.Step();
-        Assert.True(Drew("SkinCookieWindow.window"));
+        Assert.True(CookieNoticeShows());
         AndroidDevice.SimCountryIso = "us";
         AndroidDevice.NetworkCountryIso = "de";
-        Host.LoadLevel("Main");
-        Host.Step();
-        Assert.True(Drew("SkinCookieWindow.window"));
+        Assert.True(CookieNoticeShows());
         AndroidDevice.PhoneType = AndroidDevice.PhoneTypeCdma;
-        Host.LoadLevel("Main");
-        Host.Step();
-        Assert.False(Drew("SkinCookieWindow.window"));
+        Assert.False(CookieNoticeShows());
         AndroidDevice.TimeZoneId = "UTC";
-        Host.LoadLevel("Main");
-        Host.Step();
-        Assert.True(Drew("SkinCookieWindow.window"));
+        Assert.True(CookieNoticeShows());
     }
 
     [Fact]

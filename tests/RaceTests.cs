@@ -237,8 +237,10 @@ public class RaceRuleTests : Race
     public void PauseStopsTheRaceClockAndBackLeavesWithTheInterstitial()
     {
         MainScript.InterstitialShownInSelectRaceType = true;
+        Host.Wait(3);
         Press("StyleButtonPause");
         float clock = Lap.RaceTimeForCar;
+        Assert.True(GameObject.Find("OnesOfSeconds" + (int)(clock % 10)).activeInHierarchy);
         Vector3 at = Car.transform.position;
         Host.Wait(2);
         Assert.Equal(clock, (float)Lap.RaceTimeForCar);

@@ -144,6 +144,5 @@ namespace UnityEngine
 
     public class GUIText : Behaviour
     {
-        public string text;
     }
 }
