@@ -177,10 +177,11 @@ namespace UnityEngine
 
         static void Resume(Coroutine co)
         {
-            try { co.done = !co.routine.MoveNext(); }
-            catch (Exception e) { co.done = true; Log(e); }
+            bool done;
+            try { done = !co.routine.MoveNext(); }
+            catch (Exception e) { done = true; Log(e); }
             co.frame = frame;
-            if (co.done) { coroutines.Remove(co); return; }
+            if (done) { coroutines.Remove(co); return; }
             co.resumeAt = co.routine.Current is WaitForSeconds w ? Time.time + w.seconds : 0;
         }
 
@@ -190,7 +191,6 @@ namespace UnityEngine
             {
                 if (co.owner.destroyed || !co.owner.gameObject.activeInHierarchy) { coroutines.Remove(co); continue; }
                 if (co.frame == frame || Time.time < co.resumeAt - 1e-5f) continue;
-                if (co.routine.Current is Coroutine inner && !inner.done) continue;
                 Resume(co);
             }
         }

@@ -132,11 +132,7 @@ namespace UnityEngine
             copy.transform.parent = parent;
             copy.transform.localPosition = transform.localPosition;
             copy.transform.localRotation = transform.localRotation;
-            foreach (Component c in components.Skip(1))
-            {
-                var cc = c.CloneComponent();
-                copy.Attach(cc);
-            }
+            foreach (Component c in components.Skip(1)) copy.Attach(c.CloneComponent());
             foreach (Transform child in transform.children) child.gameObject.Clone(copy.transform);
             return copy;
         }
@@ -197,7 +193,6 @@ namespace UnityEngine
         internal IEnumerator routine;
         internal int frame;
         internal float resumeAt;
-        internal bool done;
     }
 
     public sealed class WaitForSeconds
