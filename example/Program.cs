@@ -26,13 +26,14 @@ public static class Shell
 {
     static float Number(string s) => float.Parse(s, CultureInfo.InvariantCulture);
 
-    // Runs one command and answers what it printed, then any level change and URL opened.
+    // Runs one command and answers what it printed, then any level change, URL opened and interstitial shown.
     public static string Execute(string line)
     {
         var output = new StringWriter();
         string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         string level = Application.loadedLevelName;
         int urls = Host.OpenedUrls.Count;
+        int interstitials = AdMobAndroid.InterstitialsShown;
         switch (w.Length == 0 ? "" : w[0])
         {
             case "look": Look(output); break;
@@ -49,6 +50,7 @@ public static class Shell
         }
         if (Application.loadedLevelName != level) output.WriteLine("level " + Application.loadedLevelName);
         foreach (string url in Host.OpenedUrls.Skip(urls)) output.WriteLine("url " + url);
+        for (int i = interstitials; i < AdMobAndroid.InterstitialsShown; i++) output.WriteLine("interstitial shown");
         return output.ToString();
     }
 
@@ -57,7 +59,7 @@ public static class Shell
         output.WriteLine("level " + Application.loadedLevelName);
         foreach (Drawing d in Host.Drawn)
         {
-            if (d.Kind == "button") output.WriteLine($"button {d.Name} at {d.Centre.x:0} {d.Centre.y:0}");
+            if (d.Kind == "button") output.WriteLine($"button {d.Name} at {d.Centre.x:0} {d.Centre.y:0}" + (d.Picture == null ? "" : " showing " + d.Picture));
             else if (d.Kind == "label") output.WriteLine($"label \"{d.Name.Replace("\n", " / ")}\"");
             else output.WriteLine($"{d.Kind} {d.Name} {d.Rect}");
         }

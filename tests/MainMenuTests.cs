@@ -115,7 +115,9 @@ public class MainMenuTests : Play
 
 public class RaceTypeMenuTests : Play
 {
-    public RaceTypeMenuTests() => Press("StyleButtonPlay");
+    readonly string opened;
+
+    public RaceTypeMenuTests() => opened = Press("StyleButtonPlay");
 
     [Theory]
     [InlineData("StyleButtonSingleRace", "SingleRace")]
@@ -141,9 +143,10 @@ public class RaceTypeMenuTests : Play
     public void InterstitialShowsOncePerRun()
     {
         Assert.Equal(1, AdMobAndroid.InterstitialsShown);
+        Assert.Contains("interstitial shown", opened);
         Press("StyleButtonBack");
         AdMobAndroid.requestInterstital(MainScript.IdInterstitial);
-        Press("StyleButtonPlay");
+        Assert.DoesNotContain("interstitial shown", Press("StyleButtonPlay"));
         Assert.Equal("SelectRaceType", Level);
         Assert.Equal(1, AdMobAndroid.InterstitialsShown);
     }

@@ -18,7 +18,7 @@ public class OptionsTests : Play
         Press("StyleButtonMusic");
         Assert.Equal(0, PlayerPrefs.GetInt("MusicOn"));
         Assert.False(JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying);
-        Assert.Equal("TextureOffImage", Picture("StyleButtonMusic").name);
+        Assert.Matches("button StyleButtonMusic at [0-9]+ [0-9]+ showing TextureOffImage\n", Run("look"));
         Press("StyleButtonMusic");
         Assert.Equal(1, PlayerPrefs.GetInt("MusicOn"));
         Assert.True(JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying);
@@ -136,7 +136,7 @@ public class ShowroomTests : Play
         Press("StyleButtonElimination");
         Assert.Equal("Elimination", PlayerPrefs.GetString("RaceMode"));
         Assert.Equal("TextureEliminationOn", script.StyleButtonElimination.normal.background.name);
-        Assert.Equal("TextureNormalOff", script.StyleButtonNormal.normal.background.name);
+        Assert.Matches("button StyleButtonNormal at [0-9]+ [0-9]+ showing TextureNormalOff\n", Run("look"));
         Press("StyleButtonTimeTrial");
         Assert.Equal("TimeTrial", PlayerPrefs.GetString("RaceMode"));
         Assert.Equal("TextureEliminationOff", script.StyleButtonElimination.normal.background.name);

@@ -10,11 +10,13 @@ namespace UnityEngine
     public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 
     // One thing drawn in the last frame: Kind is texture, box, label, button, window or rotate.
+    // Picture is the background that a button's style shows, if it has one.
     public struct Drawing
     {
         public string Kind;
         public Rect Rect;
         public string Name;
+        public string Picture;
 
         public Vector2 Centre => new Vector2(Rect.x + Rect.width / 2, Rect.y + Rect.height / 2);
     }
@@ -36,10 +38,10 @@ namespace UnityEngine
             offset = new Vector2(0, 0);
         }
 
-        static Rect Record(string kind, Rect r, string name)
+        static Rect Record(string kind, Rect r, string name, string picture = null)
         {
             var screen = new Rect(r.x + offset.x, r.y + offset.y, r.width, r.height);
-            drawn.Add(new Drawing { Kind = kind, Rect = screen, Name = name });
+            drawn.Add(new Drawing { Kind = kind, Rect = screen, Name = name, Picture = picture });
             return screen;
         }
 
@@ -49,8 +51,8 @@ namespace UnityEngine
         public static void Box(Rect position, Texture image) => Record("box", position, image?.name);
         public static void Label(Rect position, string text, GUIStyle style) => Record("label", position, text);
 
-        public static bool Button(Rect position, string text, GUIStyle style) => Pressed(Record("button", position, style?.name));
-        public static bool Button(Rect position, Texture image, GUIStyle style) => Pressed(Record("button", position, style?.name));
+        public static bool Button(Rect position, string text, GUIStyle style) => Pressed(Record("button", position, style?.name, style?.normal.background?.name));
+        public static bool Button(Rect position, Texture image, GUIStyle style) => Pressed(Record("button", position, style?.name, style?.normal.background?.name));
 
         // A tap works one button only.
         static bool Pressed(Rect screen)
