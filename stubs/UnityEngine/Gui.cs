@@ -52,7 +52,7 @@ namespace UnityEngine
         public static void Label(Rect position, string text, GUIStyle style) => Record("label", position, text);
 
         public static bool Button(Rect position, string text, GUIStyle style) => Pressed(Record("button", position, style?.name, style?.normal.background?.name));
-        public static bool Button(Rect position, Texture image, GUIStyle style) => Pressed(Record("button", position, style?.name, style?.normal.background?.name));
+        public static bool Button(Rect position, Texture image, GUIStyle style) => Button(position, (string)null, style);
 
         // A tap works one button only.
         static bool Pressed(Rect screen)
