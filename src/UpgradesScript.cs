@@ -99,7 +99,7 @@ public class UpgradesScript : MonoBehaviour {
             //upgrade bought if you have the cash and have enough space
             if (Money >= HighSpeedUpgradeCurrentPrice && HighSpeedCurrentUpgradeInt < 4) {
                 //sound effect
-                if (!BuySoundAudioSource.isPlaying) {
+                if (PlayerPrefs.GetInt("SFX", 1) != 0 && !BuySoundAudioSource.isPlaying) {
                     BuySoundAudioSource.Play();
                 }
 
@@ -127,7 +127,7 @@ public class UpgradesScript : MonoBehaviour {
                    TexturesAcceleration[AccelerationCurrentUpgradeInt]);
         if (GUI.Button(new Rect(sw  * ButtonPosition, sh * 0.36f, sw * 0.12f, sh * 0.12f), "", StyleButtonBuy)) {
             if (Money >= AccelerationUpgradeCurrentPrice && AccelerationCurrentUpgradeInt < 4) {
-                if (!BuySoundAudioSource.isPlaying) { BuySoundAudioSource.Play(); }
+                if (PlayerPrefs.GetInt("SFX", 1) != 0 && !BuySoundAudioSource.isPlaying) { BuySoundAudioSource.Play(); }
                 PlayerPrefs.SetInt("Car" + ChosenCarIndex.ToString() + "AccelerationUpgrade", AccelerationCurrentUpgradeInt + 1);
                 AccelerationCurrentUpgradeInt++;
                 CalculateMoneyNow(AccelerationUpgradeCurrentPrice);
@@ -150,7 +150,7 @@ public class UpgradesScript : MonoBehaviour {
                    TexturesHandling[HandlingCurrentUpgradeInt]);
         if (GUI.Button(new Rect(sw  * ButtonPosition, sh * 0.52f, sw * 0.12f, sh * 0.12f), "", StyleButtonBuy)) {
             if (Money >= HandlingUpgradeCurrentPrice && HandlingCurrentUpgradeInt < 4) {
-                if (!BuySoundAudioSource.isPlaying) { BuySoundAudioSource.Play(); }
+                if (PlayerPrefs.GetInt("SFX", 1) != 0 && !BuySoundAudioSource.isPlaying) { BuySoundAudioSource.Play(); }
                 PlayerPrefs.SetInt("Car" + ChosenCarIndex.ToString() + "HandlingUpgrade", HandlingCurrentUpgradeInt + 1);
                 HandlingCurrentUpgradeInt++;
                 CalculateMoneyNow(HandlingUpgradeCurrentPrice);
@@ -173,7 +173,7 @@ public class UpgradesScript : MonoBehaviour {
                    TexturesBoostDuration[BoostDurationCurrentUpgradeInt]);
         if (GUI.Button(new Rect(sw  * ButtonPosition, sh * 0.68f, sw * 0.12f, sh * 0.12f), "", StyleButtonBuy)) {
             if (Money >= BoostDurationUpgradeCurrentPrice && BoostDurationCurrentUpgradeInt < 4) {
-                if (!BuySoundAudioSource.isPlaying) { BuySoundAudioSource.Play(); }
+                if (PlayerPrefs.GetInt("SFX", 1) != 0 && !BuySoundAudioSource.isPlaying) { BuySoundAudioSource.Play(); }
                 PlayerPrefs.SetInt("Car" + ChosenCarIndex.ToString() + "BoostDurationUpgrade", BoostDurationCurrentUpgradeInt + 1);
                 BoostDurationCurrentUpgradeInt++;
                 CalculateMoneyNow(BoostDurationUpgradeCurrentPrice);
@@ -196,6 +196,7 @@ public class UpgradesScript : MonoBehaviour {
         if (GUI.Button(new Rect(sw * 0.7f, sh * 0.66f, sw *ImageWidth, sh * ImageHeigth), "",StyleButtonBack)) {
             //Back button logic
             if (PlayerPrefs.GetInt("SFX", 1)!=0 && !ClickSoundAudioSource.isPlaying) { ClickSoundAudioSource.Play(); }
+            LoadingScreenOn = true;
             if (PlayerPrefs.GetString("RaceType", "SingleRace" ) == "SingleRace") { Application.LoadLevel("SingleRace"); }
             else if (PlayerPrefs.GetString("RaceType", "SingleRace") == "Career") { Application.LoadLevel("Career"); }
         }

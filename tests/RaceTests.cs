@@ -216,6 +216,13 @@ public class RaceRuleTests : Race
         Assert.True((ai.transform.position - expected).magnitude < 0.01f);
         Assert.Equal(Vector3.zero, ai.rigidbody.velocity);
         Assert.Equal(WaypointsScript.ListOfWaypoints[ai.NextWaypointIndex + 1].position, ai.NavMeshAgentForCarAI.transform.position);
+
+        // Stuck before the lap's last waypoint: the agent goes on to the first waypoints of the next lap.
+        ai.NextWaypointIndex = WaypointsScript.ListOfWaypoints.Count - 1;
+        nav.PreviousWaypointCrossedTimestamp = Time.timeSinceLevelLoad - 5;
+        Host.Step();
+        Assert.Equal(WaypointsScript.ListOfWaypoints[0].position, ai.NavMeshAgentForCarAI.transform.position);
+        Assert.Equal(0, Host.ExceptionCount);
     }
 
     [Fact]

@@ -244,7 +244,7 @@ transform.rigidbody.angularVelocity = Vector3.zero;
 				 
 				  
 				var DotProductValue = Vector3.Dot(TargetDir, transform.forward);
-				    var angle2 = Mathf.Acos(DotProductValue)* 57.29578f; // 1 radian = 57.29578 degrees
+				    var angle2 = Mathf.Acos(Mathf.Min(DotProductValue, 1f))* 57.29578f; // 1 radian = 57.29578 degrees
 				    
 				    var angleLimited = Mathf.Min(angle2,TurningAmount); // this limits wheel angle
 				    

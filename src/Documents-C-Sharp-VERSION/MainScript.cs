@@ -152,6 +152,7 @@ public class MainScript : MonoBehaviour
 			if(PlayerPrefs.GetInt("SFX", 1) != 0)
 				if(!ClickSoundAudioSource.isPlaying) ClickSoundAudioSource.Play();
 
+			LoadingScreenOn = true;
 			Application.LoadLevel("SelectRaceType");
 		}
 

@@ -144,12 +144,12 @@ public class NavMeshAgentForCarAI : MonoBehaviour
 				if(Time.timeSinceLevelLoad - this.PreviousWaypointCrossedTimestamp > this.TroubleTimeLimit) // if some CarAI has trouble
 				{																							   // and waypoint check gives no results:
 				
-					this.NavMesh.transform.position = WaypointsScript.ListOfWaypoints[this.CarAIScript.NextWaypointIndex + 1].position;
+					this.NavMesh.transform.position = WaypointsScript.ListOfWaypoints[(this.CarAIScript.NextWaypointIndex + 1) % WaypointsScript.ListOfWaypoints.Count].position;
 				
 				
 				
-					this.NavMesh.destination = WaypointsScript.ListOfWaypoints[this.CarAIScript.NextWaypointIndex + 2].position +
-					                           WaypointsScript.ListOfWaypoints[this.CarAIScript.NextWaypointIndex + 2].forward * this.RandomPoikkeamaHorizontal;
+					this.NavMesh.destination = WaypointsScript.ListOfWaypoints[(this.CarAIScript.NextWaypointIndex + 2) % WaypointsScript.ListOfWaypoints.Count].position +
+					                           WaypointsScript.ListOfWaypoints[(this.CarAIScript.NextWaypointIndex + 2) % WaypointsScript.ListOfWaypoints.Count].forward * this.RandomPoikkeamaHorizontal;
 
 
 					this.CarAIScript.CarAIIsInTrouble = true;

@@ -189,14 +189,4 @@ namespace UnityEngine
         public static int Range(int min, int max) => max <= min ? min : generator.Next(min, max);
         public static float Range(float min, float max) => min + (float)generator.NextDouble() * (max - min);
     }
-
-    // LapTimeManagerScript declares one field as UnityEngine.Single; it is a float.
-    public struct Single
-    {
-        float value;
-
-        public static implicit operator float(Single s) => s.value;
-        public static implicit operator Single(float f) => new Single { value = f };
-        public override string ToString() => value.ToString();
-    }
 }

@@ -23,7 +23,7 @@ public class LapTimeManagerScript : MonoBehaviour
     public CarAIScript[] ArrayOfScriptForChosenCarAIs;
     public System.Int32 LapNumberForCar;
     public System.Int32[] ArrayOfLapNumbersForCarAIs;
-    public UnityEngine.Single RaceTimeForCar;
+    public System.Single RaceTimeForCar;
     [NonSerialized] public static List<System.Single> ListOfLapTimes = new List<System.Single>();
     public System.Boolean[] ArrayOfCarIsAheadCarAIs;
     public System.Int32 PositionForCarAIAtIndex0;
@@ -1773,7 +1773,7 @@ public class LapTimeManagerScript : MonoBehaviour
         for ( System.Int32 i = arr.Length - 1; i > 0; i-- )
         {
             System.Int32 n = default(System.Int32);
-            n = Random.Range(0, i);
+            n = Random.Range(0, i + 1);
             System.Int32 temp = default(System.Int32);
             temp = arr[(int)i];
             arr[(int)i] = arr[(int)n];
@@ -1786,7 +1786,7 @@ public class LapTimeManagerScript : MonoBehaviour
         for ( System.Int32 i = arr.Length - 1; i > 0; i-- )
         {
             System.Int32 n = default(System.Int32);
-            n = Random.Range(0, i);
+            n = Random.Range(0, i + 1);
             System.Single temp = default(System.Single);
             temp = arr[(int)i];
             arr[(int)i] = arr[(int)n];

@@ -91,6 +91,7 @@ public class OptionsScript: MonoBehaviour{
 		var TextOffsetWidthBackButton = 0.25f; var TextOffsetHeightBackButton = 0.16f;
 		if(GUI.Button(new Rect(sw * 0.6f, sh * 0.62f, sw * TextOffsetWidthBackButton, sh * TextOffsetHeightBackButton), string.Empty, StyleButtonBack)){
 			 if(PlayerPrefs.GetInt("SFX", 1) != 0){if(ClickSoundAudioSource.isPlaying == false){ ClickSoundAudioSource.Play();}} 
+			LoadingScreenOn = true;
 			Application.LoadLevel("SelectRaceType");
 		}
 

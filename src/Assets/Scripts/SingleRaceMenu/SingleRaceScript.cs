@@ -131,6 +131,7 @@ public class SingleRaceScript : MonoBehaviour
 				InfoTextureIndex=2;
 			else
 				{
+				LoadingScreenOn = true;
 				Application.LoadLevel("SelectTrack");
 				
 				}
@@ -146,6 +147,7 @@ public class SingleRaceScript : MonoBehaviour
 			if (PlayerPrefs.GetInt("SFX",1) != 0 && ClickSoundAudioSource.isPlaying == false) 
 	ClickSoundAudioSource.Play();
 			
+			LoadingScreenOn = true;
 			Application.LoadLevel("SelectRaceType");
 			
 			}
@@ -192,7 +194,10 @@ public class SingleRaceScript : MonoBehaviour
 		if(ArrayOfInfoAboutCarLocked[ChosenCarIndex] == 1)
 				InfoTextureIndex = 2;
 			else if(ArrayOfInfoAboutCarLocked[ChosenCarIndex] == 0)
+			{
+			LoadingScreenOn = true;
 			Application.LoadLevel("Upgrades");
+			}
 			
 			}
 			

@@ -326,7 +326,7 @@ public class TouchInputScript :MonoBehaviour
 		//BOOST.------->
 			if (BoostButtonPressed == true && BoostLeft == true)
 			{
-				BoostBarAmount -= HowFastBoostBarDecreaseWhenBoosted;
+				BoostBarAmount -= HowFastBoostBarDecreaseWhenBoosted * Time.timeScale;
 
 				if (BoostBarAmount <= 0)
 				{
