@@ -66,7 +66,7 @@ public class MainScript : MonoBehaviour
 	
 	public GUISkin SkinCreditsWindow;
 	
-	public float FontSizeBase_MoldPapa;
+	public float FontSizeBase;
 	
 	public JukeboxScript Jukebox;
 	
@@ -130,8 +130,6 @@ public class MainScript : MonoBehaviour
 	
 	public virtual void OnGUI() 
 	{
-		
-		bool tr = true;
 		
 		sw = Screen.width;
 		
@@ -239,7 +237,7 @@ public class MainScript : MonoBehaviour
 		}
 		
 		
-		if(this.ShowMyAd == tr)
+		if(this.ShowMyAd)
 		{
 			
 			float adButtonX = sw * 0.75f;
@@ -262,8 +260,8 @@ public class MainScript : MonoBehaviour
 			
 			
 			
-			Vector2 pivot = new Vector2(adButtonX + (sw*0.12f)/2, 
-			                            adButtonY + (sh*0.21f)/2);
+			Vector2 pivot = new Vector2(adButtonX + adButtonWidth/2, 
+			                            adButtonY + adButtonHeight/2);
 			
 			
 			
@@ -361,12 +359,12 @@ public class MainScript : MonoBehaviour
 		
 		SkinCreditsWindow.label.padding.right = (int)(this.CreditsWindowRect.width * 0.12f);
 		
-		SkinCreditsWindow.label.fontSize = (int)(this.FontSizeBase_MoldPapa * resizer);
+		SkinCreditsWindow.label.fontSize = (int)(this.FontSizeBase * resizer);
 		
-		string JeesusTekstiNettinaytolle = "Programming and design:\nTelnevo\n\nMusic:\nBelteRo, Zenverel";
+		string creditsText = "Programming and design:\nTelnevo\n\nMusic:\nBelteRo, Zenverel";
 		
 		GUI.Label(new Rect(0, CreditsWindowRect.height * 0.08f, CreditsWindowRect.width, CreditsWindowRect.height), 
-		                    JeesusTekstiNettinaytolle, SkinCreditsWindow.label);
+		                    creditsText, SkinCreditsWindow.label);
 		
 		if(GUI.Button(new Rect((CreditsWindowRect.width/2 - 
 		                       CreditsWindowRect.width/4/2), 
@@ -401,11 +399,11 @@ public class MainScript : MonoBehaviour
 		
 		SkinCookieWindow.label.fontSize = (int)(20 * resizer * 0.9f);
 		
-		const string tekstikaali = "This app use device identifiers to personalise content and ads.";
+		const string cookieNoticeText = "This app use device identifiers to personalise content and ads.";
 		
 		GUI.Label(new Rect(0, 0
 		                   , CookieWindowRect.width, CookieWindowRect.height), 
-		          tekstikaali, SkinCookieWindow.label);
+		          cookieNoticeText, SkinCookieWindow.label);
 		
 		
 		if(GUI.Button(new Rect(CookieWindowRect.width * 0.915f, 
@@ -431,8 +429,6 @@ public class MainScript : MonoBehaviour
 	public virtual bool showCookieDialog()
 	{
 
-		bool terrorEuroopaan = true;
-		
 		if(PlayerPrefs.GetInt("CookiesAccepted", 0) != 0) return false;
 		
 		List<string> countryCodeList = new List<string>();
@@ -470,7 +466,7 @@ public class MainScript : MonoBehaviour
 		countryCodeList.Add("ES");
 		countryCodeList.Add("GB");
 		
-		bool method1failed = false;
+		bool countryCheckFailed = false;
 		
 		AndroidJavaClass playerClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject currentActivity = playerClass.GetStatic<AndroidJavaObject>("currentActivity");
@@ -491,7 +487,7 @@ public class MainScript : MonoBehaviour
 				countryCodeFromSIM = countryCodeFromSIM.ToUpper();
 				
 				for(int n=0; n < countryCodeList.Count; n++)
-					if(countryCodeList[n].Equals(countryCodeFromSIM)) return terrorEuroopaan;
+					if(countryCodeList[n].Equals(countryCodeFromSIM)) return true;
 				
 				
 			}
@@ -501,7 +497,7 @@ public class MainScript : MonoBehaviour
 		
 		catch (Exception) 
 		{
-			method1failed = true;
+			countryCheckFailed = true;
 		}
 		
 		int phoneType;
@@ -525,7 +521,7 @@ public class MainScript : MonoBehaviour
 					countryCodeFromNetwork = countryCodeFromNetwork.ToUpper();
 					
 					for(int n=0; n < countryCodeList.Count; n++)
-						if(countryCodeList[n].Equals(countryCodeFromNetwork)) return terrorEuroopaan;
+						if(countryCodeList[n].Equals(countryCodeFromNetwork)) return true;
 					
 					
 				} 
@@ -537,41 +533,41 @@ public class MainScript : MonoBehaviour
 		
 		catch (Exception) 
 		{
-			method1failed = true;
+			countryCheckFailed = true;
 		}
 		
-		AndroidJavaClass pilviluukku = new AndroidJavaClass("java.util.TimeZone");
+		AndroidJavaClass timeZoneClass = new AndroidJavaClass("java.util.TimeZone");
 		
-		AndroidJavaObject railakkuUGH = pilviluukku.CallStatic<AndroidJavaObject>("getDefault");
+		AndroidJavaObject defaultTimeZone = timeZoneClass.CallStatic<AndroidJavaObject>("getDefault");
 		
-		String vettaPaskaasen = railakkuUGH.Call<String>("getID");
+		String timeZoneId = defaultTimeZone.Call<String>("getID");
 
-		vettaPaskaasen = vettaPaskaasen.ToLower();
+		timeZoneId = timeZoneId.ToLower();
 
 		try 
 		{
-			if(vettaPaskaasen.Length < 10) method1failed = true;
-			else if(vettaPaskaasen.Contains("euro")) return terrorEuroopaan;
+			if(timeZoneId.Length < 10) countryCheckFailed = true;
+			else if(timeZoneId.Contains("euro")) return true;
 		} 
 		
 		catch (Exception)
 		{
-			method1failed = true;
+			countryCheckFailed = true;
 		}
 		
 		
 		try 
 		{
-			if(vettaPaskaasen.Length < 10) method1failed = true;
-			else if(vettaPaskaasen.Contains("europe")) return terrorEuroopaan;
+			if(timeZoneId.Length < 10) countryCheckFailed = true;
+			else if(timeZoneId.Contains("europe")) return true;
 		} 
 		
 		catch (Exception)
 		{
-			method1failed = true;
+			countryCheckFailed = true;
 		}
 		
-		if(method1failed) return terrorEuroopaan;
+		if(countryCheckFailed) return true;
 		else return false;
 		
 	}
@@ -579,13 +575,11 @@ public class MainScript : MonoBehaviour
 	
 	public virtual void Awake() 
 	{
-		bool tr = true;
-
 		if( showCookieDialog()) this.drawCookieWindow = true;
 		
 		this.ShowMyAd = true;
 		
-		if(this.ShowMyAd == tr) 
+		if(this.ShowMyAd) 
 		{
 
 			AdMobAndroid.createBanner(IdBanner, 
@@ -610,7 +604,7 @@ public class MainScript : MonoBehaviour
 		this.ListOfMyGameAddresses.Add("market://details?id=com.telnevo.motorcyclechallenge");
 		
 		
-		this.FontSizeBase_MoldPapa = 20;
+		this.FontSizeBase = 20;
 		
 
 		if(PlayerPrefs.GetInt("MusicOn", 1) != 0)
@@ -619,7 +613,7 @@ public class MainScript : MonoBehaviour
 			JukeboxScript.instance.Play();
 
 
-			if(JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying == tr)
+			if(JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying)
 			{
 				float MaxBackgroundMusicVolume = JukeboxScript.instance.MaxBackgroundMusicVolume;
 				

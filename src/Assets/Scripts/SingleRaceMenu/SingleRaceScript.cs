@@ -24,9 +24,9 @@ public class SingleRaceScript : MonoBehaviour
 		GUI.DrawTexture(new Rect(sw*0.325f,sh*0,sw*0.36f,sh*0.17f),TextureHeaderSingleRaceImage);
 		GUI.DrawTexture(new Rect(sw*0.07f,sh*0.11f,sw*0.32f,sh*0.07f),TextureRaceMode);
 		GUI.DrawTexture(new Rect(sw*0.7f,sh*0.11f,sw*0.32f,sh*0.07f),TextureMoney);
-		for(float js=0; js<NumberOfDigitsInMoneyNow; js++)
+		for(int i=0; i<NumberOfDigitsInMoneyNow; i++)
 		{
-		GUI.DrawTexture(new Rect(sw*(0.8f+js*0.014f),sh*0.115f,sw*0.03f,sh*0.06f),TexturesNumbers[ArrayOfDigitsInMoneyNow[(int)js]]);
+		GUI.DrawTexture(new Rect(sw*(0.8f+i*0.014f),sh*0.115f,sw*0.03f,sh*0.06f),TexturesNumbers[ArrayOfDigitsInMoneyNow[i]]);
 		}
 
 		// car price
@@ -223,21 +223,21 @@ public class SingleRaceScript : MonoBehaviour
 			ArrayOfInfoAboutCarLocked[ChosenCarIndex] = 0;
 				PlayerPrefs.SetInt("Car" + ChosenCarIndex.ToString() +"Locked",0);
 			// money deduction from the bank
-			int mm;
+			int money;
 			
-			mm = PlayerPrefs.GetInt("Money");
-			mm = mm - ArrayOfCarPrices[ChosenCarIndex];
-			Money = mm;
+			money = PlayerPrefs.GetInt("Money");
+			money = money - ArrayOfCarPrices[ChosenCarIndex];
+			Money = money;
 			PlayerPrefs.SetInt("Money",Money);
 			
 			// show new money
-			NumberOfDigitsInMoneyNow = mm.ToString().Length;
+			NumberOfDigitsInMoneyNow = money.ToString().Length;
 			ArrayOfDigitsInMoneyNow = new int [NumberOfDigitsInMoneyNow];
-			for(int iii=NumberOfDigitsInMoneyNow-1; iii>=0; iii--)
+			for(int i=NumberOfDigitsInMoneyNow-1; i>=0; i--)
 				
 			{
-			ArrayOfDigitsInMoneyNow[iii] = mm %10;
-				mm = mm/10;
+			ArrayOfDigitsInMoneyNow[i] = money %10;
+				money = money/10;
 				}
 			
 			
@@ -285,7 +285,7 @@ public class SingleRaceScript : MonoBehaviour
 		SkinRateWindow.label.padding.top = (int)(RateWindowRect.width*0.03f);
 		SkinRateWindow.label.padding.left = (int)(RateWindowRect.width*0.1f);
 		SkinRateWindow.label.padding.right = (int)(RateWindowRect.width*0.12f);
-			SkinRateWindow.label.fontSize = (int)(FontSizeBase_MoldPapa*ScreenWidthsModifier);
+			SkinRateWindow.label.fontSize = (int)(FontSizeBase*ScreenWidthsModifier);
 			
 			string RateQuestion = "If you like the game, show us some support and rate it!";
 		
@@ -358,7 +358,7 @@ public class SingleRaceScript : MonoBehaviour
   	public bool RateNotNowButtonIsPressed;
 	public Rect RateWindowRect;
   	public GUISkin SkinRateWindow;
-  	public float FontSizeBase_MoldPapa;
+  	public float FontSizeBase;
   	public GUIStyle StyleButtonRateInPopUpMenu;
 	public GUIStyle StyleButtonNotNowInPopUpMenu ;
   	public int RatePoppingFrequency;
@@ -384,7 +384,7 @@ public class SingleRaceScript : MonoBehaviour
 		
 		
 		//Looks weird but for first screen FontSize should be Isual
-		FontSizeBase_MoldPapa=20;
+		FontSizeBase=20;
    
 		
    ArrayOfCarPrices = new int [4];
@@ -399,9 +399,9 @@ public class SingleRaceScript : MonoBehaviour
 		PlayerPrefs.SetInt("Car0Locked",0);
 		
 		ArrayOfInfoAboutCarLocked = new int[ArrayOfCars.Length];
-		for(int mmm=0; mmm<ArrayOfCars.Length; mmm++)
+		for(int i=0; i<ArrayOfCars.Length; i++)
 		{
-		ArrayOfInfoAboutCarLocked[mmm] = PlayerPrefs.GetInt("Car" + mmm.ToString() + "Locked",1);
+		ArrayOfInfoAboutCarLocked[i] = PlayerPrefs.GetInt("Car" + i.ToString() + "Locked",1);
 		
 		}
 string RaceMode = PlayerPrefs.GetString("RaceMode","Normal");
@@ -421,15 +421,15 @@ StyleButtonNormal.normal.background = (Texture2D)TextureNormalOff;
 			StyleButtonElimination.normal.background = (Texture2D)TextureEliminationOn;}
 			
 		// money shows
-		int GetMoney = PlayerPrefs.GetInt("Money");
-		Money = GetMoney;
-		NumberOfDigitsInMoneyNow = GetMoney.ToString().Length;
+		int money = PlayerPrefs.GetInt("Money");
+		Money = money;
+		NumberOfDigitsInMoneyNow = money.ToString().Length;
 		ArrayOfDigitsInMoneyNow = new int [NumberOfDigitsInMoneyNow];
-		for(int iii=NumberOfDigitsInMoneyNow-1; iii>=0; iii--)
+		for(int i=NumberOfDigitsInMoneyNow-1; i>=0; i--)
 			
 		{
-			ArrayOfDigitsInMoneyNow[iii] = GetMoney %10;
-			GetMoney = GetMoney/10;
+			ArrayOfDigitsInMoneyNow[i] = money %10;
+			money = money/10;
 			}
 		
 		// money shows
@@ -441,16 +441,15 @@ StyleButtonNormal.normal.background = (Texture2D)TextureNormalOff;
 	public void ShowNextCarObjectOnTheLeft()
 	{
 	
-		bool tf = true;
-		int vv = 0;
+		int currentActiveIndex = 0;
 		// first find the car chosen
 		for(int i=0; i<ArrayOfCars.Length; i++)
 		{
-		if(ArrayOfCars[i].activeInHierarchy == tf)
+		if(ArrayOfCars[i].activeInHierarchy)
 		{
 		
-		vv = i;
-		ArrayOfCars[vv].SetActive(false);
+		currentActiveIndex = i;
+		ArrayOfCars[currentActiveIndex].SetActive(false);
 		break;
 		
 		}
@@ -458,36 +457,35 @@ StyleButtonNormal.normal.background = (Texture2D)TextureNormalOff;
 		}
 		
 		// now turn on next car
-		if(vv==0)
+		if(currentActiveIndex==0)
 		{
-		vv=ArrayOfCars.Length-1;
-		ArrayOfCars[vv].SetActive(true);
+		currentActiveIndex=ArrayOfCars.Length-1;
+		ArrayOfCars[currentActiveIndex].SetActive(true);
 		}
 		else
 			{
-			vv--;
-			ArrayOfCars[vv].SetActive(true);
+			currentActiveIndex--;
+			ArrayOfCars[currentActiveIndex].SetActive(true);
 			}
 		
-		PlayerPrefs.SetInt("ChosenCar",vv);
+		PlayerPrefs.SetInt("ChosenCar",currentActiveIndex);
 		
-		ChosenCarIndex = vv;
+		ChosenCarIndex = currentActiveIndex;
 	
 	}
 	
 	public void ShowNextCarObjectOnTheRight()
 	{
 	
-		bool tf = true;
-		int vv = 0;
+		int currentActiveIndex = 0;
 		// first find the car chosen
 		for(int i=0; i<ArrayOfCars.Length; i++)
 		{
-		if(ArrayOfCars[i].activeInHierarchy == tf)
+		if(ArrayOfCars[i].activeInHierarchy)
 		{
 		
-		vv = i;
-		ArrayOfCars[vv].SetActive(false);
+		currentActiveIndex = i;
+		ArrayOfCars[currentActiveIndex].SetActive(false);
 		break;
 		
 		}
@@ -495,20 +493,20 @@ StyleButtonNormal.normal.background = (Texture2D)TextureNormalOff;
 		}
 		
 		// now turn on next car
-		if(vv==ArrayOfCars.Length-1)
+		if(currentActiveIndex==ArrayOfCars.Length-1)
 		{
-		vv=0;
-		ArrayOfCars[vv].SetActive(true);
+		currentActiveIndex=0;
+		ArrayOfCars[currentActiveIndex].SetActive(true);
 		}
 		else
 			{
-			vv++;
-			ArrayOfCars[vv].SetActive(true);
+			currentActiveIndex++;
+			ArrayOfCars[currentActiveIndex].SetActive(true);
 			}
 		
 		
-		PlayerPrefs.SetInt("ChosenCar",vv);
-		ChosenCarIndex = vv;
+		PlayerPrefs.SetInt("ChosenCar",currentActiveIndex);
+		ChosenCarIndex = currentActiveIndex;
 		
 	}
  public void Main()
