@@ -62,7 +62,7 @@ public class UpgradesScript : MonoBehaviour {
         sw = Screen.width ;
         sh = Screen.height ;
 
-        float  x;
+        int x;
         Rect backgroundInset = GUITextureBackgroundImage.pixelInset;
         backgroundInset.width = sw ;
         backgroundInset.height = sh ;
@@ -73,7 +73,7 @@ public class UpgradesScript : MonoBehaviour {
         GUI.DrawTexture(new Rect(sw * 0.7f, sh * 0.11f, sw * 0.32f, sh * 0.07f), TextureMoney);
         //procedural drow of a number in a fixed spacing (font characters have same width as cisibility it is ok)
         for (x = 0; x < NumberOfDigitsInMoneyNow; x++) {
-            GUI.DrawTexture(new Rect(sw * (0.8f + x * 0.014f), sh * 0.115f, sw * 0.03f, sh * 0.06f), TexturesNumbers[ArrayOfDigitsInMoneyNow[(int)x]]);
+            GUI.DrawTexture(new Rect(sw * (0.8f + x * 0.014f), sh * 0.115f, sw * 0.03f, sh * 0.06f), TexturesNumbers[ArrayOfDigitsInMoneyNow[x]]);
         }
 
         //display information about the state of the shop - info can be overriten, and displayed with latest value

@@ -24,7 +24,7 @@ public class CameraScript : MonoBehaviour {
 	}
 	
 	public void  LateUpdate (){
-	    if (!(bool)target)
+	    if (!target)
 	        	return;
 	 
 		float wantedRotationAngle = target.eulerAngles.y;

@@ -75,25 +75,21 @@ public class CarAIScript : MonoBehaviour {
 		RigidbodyVelocityLimiter = RigidbodyVelocityLimiterDefault;
 		
 		
-		var WCFLSidewaysFriction = WheelColliderFLSidewaysFrictionStiffness;
-		var WCFLSidewaysFrictionFL = WheelColliderFL.sidewaysFriction;
-		WCFLSidewaysFrictionFL.stiffness = WCFLSidewaysFriction;
-		WheelColliderFL.sidewaysFriction = WCFLSidewaysFrictionFL;
+		var frictionFL = WheelColliderFL.sidewaysFriction;
+		frictionFL.stiffness = WheelColliderFLSidewaysFrictionStiffness;
+		WheelColliderFL.sidewaysFriction = frictionFL;
 		
-		var varWCFRSidewaysFriction = WheelColliderFRSidewaysFrictionStiffness;
-		var varWCFRSidewaysFrictionFR = WheelColliderFR.sidewaysFriction;
-		varWCFRSidewaysFrictionFR.stiffness = varWCFRSidewaysFriction;
-		WheelColliderFR.sidewaysFriction = varWCFRSidewaysFrictionFR;
+		var frictionFR = WheelColliderFR.sidewaysFriction;
+		frictionFR.stiffness = WheelColliderFRSidewaysFrictionStiffness;
+		WheelColliderFR.sidewaysFriction = frictionFR;
 		
-		var varWCRLSidewaysFrictionStiffness = WheelColliderRLSidewaysFrictionStiffness;
-		var varWCRLSidewaysFriction = WheelColliderRL.sidewaysFriction;
-		varWCRLSidewaysFriction.stiffness = varWCRLSidewaysFrictionStiffness;
-		WheelColliderRL.sidewaysFriction = varWCRLSidewaysFriction;
+		var frictionRL = WheelColliderRL.sidewaysFriction;
+		frictionRL.stiffness = WheelColliderRLSidewaysFrictionStiffness;
+		WheelColliderRL.sidewaysFriction = frictionRL;
 		
-		var varWCRRSidewaysFrictionStiffness = WheelColliderRRSidewaysFrictionStiffness;
-		var varWCRRSidewaysFriction = WheelColliderRR.sidewaysFriction;
-		varWCRRSidewaysFriction.stiffness = varWCRRSidewaysFrictionStiffness;
-		WheelColliderRR.sidewaysFriction = varWCRRSidewaysFriction;
+		var frictionRR = WheelColliderRR.sidewaysFriction;
+		frictionRR.stiffness = WheelColliderRRSidewaysFrictionStiffness;
+		WheelColliderRR.sidewaysFriction = frictionRR;
 		
 		NextWaypointIndex = 0;
 		

@@ -134,18 +134,18 @@ public class CareerScript : MonoBehaviour {
 			else if( ArrayOfInfoAboutCarLocked[ChosenCarIndex] == 1 && Money >= ArrayOfCarPrices[ChosenCarIndex] ){
 			  ArrayOfInfoAboutCarLocked[ChosenCarIndex] = 0;
 			  PlayerPrefs.SetInt( "Car" + ChosenCarIndex + "Locked",0 );
-			  int x = 0;
-			  x = PlayerPrefs.GetInt("Money",0);
-			  x -= ArrayOfCarPrices[ChosenCarIndex];
-			  Money = x;
+			  int money = 0;
+			  money = PlayerPrefs.GetInt("Money",0);
+			  money -= ArrayOfCarPrices[ChosenCarIndex];
+			  Money = money;
 			  PlayerPrefs.SetInt("Money",Money);
-			  NumberOfDigitsInMoneyNow = x.ToString().Length;
+			  NumberOfDigitsInMoneyNow = money.ToString().Length;
 			  ArrayOfDigitsInMoneyNow = new int[NumberOfDigitsInMoneyNow];
 			  int j;
 			  
 			  for( j=NumberOfDigitsInMoneyNow-1; j>=0; --j ){
-				ArrayOfDigitsInMoneyNow[j] = x%10;
-				x /= 10;
+				ArrayOfDigitsInMoneyNow[j] = money%10;
+				money /= 10;
 			  }
 			  
 			  InfoTextureIndex = 4;
@@ -184,37 +184,36 @@ public class CareerScript : MonoBehaviour {
 		for( int i=0; i<ArrayOfCars.Length; ++i )
 			ArrayOfInfoAboutCarLocked[i] = PlayerPrefs.GetInt("Car" + i + "Locked", 1 );
 		
-		int x = 0;
-		x = PlayerPrefs.GetInt("Money",0);
-		Money = x;
+		int money = 0;
+		money = PlayerPrefs.GetInt("Money",0);
+		Money = money;
 		
-		NumberOfDigitsInMoneyNow = x.ToString().Length;
+		NumberOfDigitsInMoneyNow = money.ToString().Length;
 		
 		ArrayOfDigitsInMoneyNow = new int[NumberOfDigitsInMoneyNow];
 			  
 		for( int j=NumberOfDigitsInMoneyNow-1; j>=0; --j ){
-			ArrayOfDigitsInMoneyNow[j] = x%10;
-			x /= 10;
+			ArrayOfDigitsInMoneyNow[j] = money%10;
+			money /= 10;
 		}
 	}
 	
 	//Select next car object on the left
   public void ShowNextCarObjectOnTheLeft(){
-    bool x = true;
     int currentActiveIndex = 0;
     for( int i=0; i<ArrayOfCars.Length; ++i )
-      if( ArrayOfCars[i].activeInHierarchy == x ){
+      if( ArrayOfCars[i].activeInHierarchy ){
         currentActiveIndex = i;
         ArrayOfCars[currentActiveIndex].SetActive(false);
         break;
       }
     if( currentActiveIndex == 0 ){
       currentActiveIndex = ArrayOfCars.Length - 1;
-      ArrayOfCars[currentActiveIndex].SetActive(x);
+      ArrayOfCars[currentActiveIndex].SetActive(true);
     }
     else{
       currentActiveIndex -= 1; 
-      ArrayOfCars[currentActiveIndex].SetActive(x);
+      ArrayOfCars[currentActiveIndex].SetActive(true);
     }
     
     PlayerPrefs.SetInt("ChosenCar", currentActiveIndex);
@@ -223,21 +222,20 @@ public class CareerScript : MonoBehaviour {
   
     //Select next car object on the right
   public void ShowNextCarObjectOnTheRight(){
-    bool x = true;
     int currentActiveIndex = 0;
     for( int i=0; i<ArrayOfCars.Length; ++i )
-      if( ArrayOfCars[i].activeInHierarchy == x ){
+      if( ArrayOfCars[i].activeInHierarchy ){
         currentActiveIndex = i;
         ArrayOfCars[currentActiveIndex].SetActive(false);
         break;
       }
     if( currentActiveIndex == ArrayOfCars.Length-1 ){
       currentActiveIndex = 0;
-      ArrayOfCars[currentActiveIndex].SetActive(x);
+      ArrayOfCars[currentActiveIndex].SetActive(true);
     }
     else{
       currentActiveIndex += 1; 
-      ArrayOfCars[currentActiveIndex].SetActive(x);
+      ArrayOfCars[currentActiveIndex].SetActive(true);
     }
     
     PlayerPrefs.SetInt("ChosenCar", currentActiveIndex);

@@ -36,10 +36,10 @@ public class OptionsScript: MonoBehaviour{
 		GUI.DrawTexture(new Rect(0, 0, sw, sh), TextureBackgroundImage);
 		GUI.DrawTexture(new Rect(sw * 0.325f, sh * 0, sw * .36f, sh * .17f), TextureOptionsImage);
 
-		var TextOffsetX = 0.23f; var TextOffsetY = 0.20f; var TextOffsetWidth = 0.1f;
-		GUI.DrawTexture(new Rect(sw * TextOffsetX, sh * 0.22f, sw * TextOffsetY, sh * TextOffsetWidth), TextureMusic);
-		GUI.DrawTexture(new Rect(sw * TextOffsetX, sh * 0.35f, sw * TextOffsetY, sh * TextOffsetWidth), TextureSound);
-		GUI.DrawTexture(new Rect(sw * TextOffsetX, sh * 0.48f, sw * TextOffsetY, sh * TextOffsetWidth), TextureSteering);
+		var TextOffsetX = 0.23f; var TextWidth = 0.20f; var TextHeight = 0.1f;
+		GUI.DrawTexture(new Rect(sw * TextOffsetX, sh * 0.22f, sw * TextWidth, sh * TextHeight), TextureMusic);
+		GUI.DrawTexture(new Rect(sw * TextOffsetX, sh * 0.35f, sw * TextWidth, sh * TextHeight), TextureSound);
+		GUI.DrawTexture(new Rect(sw * TextOffsetX, sh * 0.48f, sw * TextWidth, sh * TextHeight), TextureSteering);
 		
 		if(GUI.Button(new Rect(sw * (TextOffsetX + 0.19f), sh * 0.20f, sw * 0.08f, sh * 0.15f), string.Empty, StyleButtonMusic)){
 			 if(PlayerPrefs.GetInt("SFX", 1) != 0){if(ClickSoundAudioSource.isPlaying == false){ ClickSoundAudioSource.Play();}} 
@@ -105,9 +105,8 @@ public class OptionsScript: MonoBehaviour{
 	}
 	
 	public void Awake () {
-		var check = true;
 		if(PlayerPrefs.GetInt("MusicOn", 1) != 0){
-			if(JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying == check){
+			if(JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying){
 				var maxVolume = JukeboxScript.instance.MaxBackgroundMusicVolume;
 				if(!(JukeboxScript.instance.AudioSourceMenuBackgroundMusic.volume >= maxVolume)){StartCoroutine(JukeboxScript.instance.FadeMenuBackgroundMusicIn());}
 			}
