@@ -120,94 +120,94 @@ public class ResultsScript : MonoBehaviour {
 		
 		// Draw the view according to RaceMode
 
-		var x = 0.28f; // Width of the "Window"
+		var LabelLeft = 0.28f; // Left edge of the labels
 		
-		var y = 0.4f; // Width of the "Header"
+		var LabelWidth = 0.4f; // Width of the labels
 		
-		var z = 0.08f; // Height of the "Window" and the "Header"
+		var LabelHeight = 0.08f; // Height of the labels
 		
-		var ar = 0.265f; // Time numbers - LINE 2
+		var Line2NumbersTop = 0.265f; // Time numbers - LINE 2
 		
-		var @as = 0.04f; // Width of a number
+		var NumberWidth = 0.04f; // Width of a number
 		
-		var at = 0.07f; // Height of a number
+		var NumberHeight = 0.07f; // Height of a number
 		
-		var au = 0.345f; // Time number - LINE 3
+		var Line3NumbersTop = 0.345f; // Time number - LINE 3
 		
 		if(RaceMode == "Normal")// you earn all 5 
 		{
-			GUI.DrawTexture(new Rect(sw * x, sh * 0.18f, sw * y, sh * z), 
+			GUI.DrawTexture(new Rect(sw * LabelLeft, sh * 0.18f, sw * LabelWidth, sh * LabelHeight), 
 			TexturePosition);
 			
-			GUI.DrawTexture(new Rect(sw * 0.57f, sh * 0.185f, sw * 0.04f, sh * 0.07f), 
+			GUI.DrawTexture(new Rect(sw * 0.57f, sh * 0.185f, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[Position]);
 			
 			// LINE TWO
 			
-			GUI.DrawTexture(new Rect(sw * x, sh * 0.26f, sw * y, sh * z), 
+			GUI.DrawTexture(new Rect(sw * LabelLeft, sh * 0.26f, sw * LabelWidth, sh * LabelHeight), 
 			TextureRaceTime);
 			
-			GUI.DrawTexture(new Rect(sw * 0.57f, sh * ar, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.57f, sh * Line2NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[Minutes]);
 			
-			GUI.DrawTexture(new Rect(sw * 0.589f, sh * ar, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.589f, sh * Line2NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[10]);
 			
-			GUI.DrawTexture(new Rect(sw * 0.608f, sh * ar, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.608f, sh * Line2NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[TensOfSeconds]);
 			
-			GUI.DrawTexture(new Rect(sw * 0.627f, sh * ar, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.627f, sh * Line2NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[OnesOfSeconds]);
 			
-			GUI.DrawTexture(new Rect(sw * 0.646f, sh * ar, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.646f, sh * Line2NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[10]);
 			
-			GUI.DrawTexture(new Rect(sw * 0.665f, sh * ar, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.665f, sh * Line2NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[OneTenthOfSeconds]);
 			
 			// LINE THREE
 			
-			GUI.DrawTexture(new Rect(sw * x, sh * 0.34f, sw * y, sh * z), 
+			GUI.DrawTexture(new Rect(sw * LabelLeft, sh * 0.34f, sw * LabelWidth, sh * LabelHeight), 
 			TextureFastestLapTime);
 			
-			GUI.DrawTexture(new Rect(sw * 0.57f, sh * au, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.57f, sh * Line3NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[Minutes2]);
 			
-			GUI.DrawTexture(new Rect(sw * 0.589f, sh * au, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.589f, sh * Line3NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[10]);
 			
-			GUI.DrawTexture(new Rect(sw * 0.608f, sh * au, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.608f, sh * Line3NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[TensOfSeconds2]);
 			
-			GUI.DrawTexture(new Rect(sw * 0.627f, sh * au, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.627f, sh * Line3NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[OnesOfSeconds2]);
 			
-			GUI.DrawTexture(new Rect(sw * 0.646f, sh * au, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.646f, sh * Line3NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[10]);
 			
-			GUI.DrawTexture(new Rect(sw * 0.665f, sh * au, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.665f, sh * Line3NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[OneTenthOfSeconds2]);
 			
 			//LINE FOUR
 			
-			GUI.DrawTexture(new Rect(sw * x, sh * 0.42f, sw * y, sh * z), 
+			GUI.DrawTexture(new Rect(sw * LabelLeft, sh * 0.42f, sw * LabelWidth, sh * LabelHeight), 
 			TextureMoneyEarned);
 			
-			for(var axMONEYEARNED = 0; axMONEYEARNED < NumberOfDigitsInMoneyEarned; axMONEYEARNED += 1)
+			for(var i = 0; i < NumberOfDigitsInMoneyEarned; i += 1)
 			{
-				GUI.DrawTexture(new Rect(sw * (0.57f + axMONEYEARNED * 0.019f), sh * 0.43f, sw * @as, sh * at), 
-				TexturesNumbers[ArrayOfDigitsInMoneyEarned[axMONEYEARNED]]);
+				GUI.DrawTexture(new Rect(sw * (0.57f + i * 0.019f), sh * 0.43f, sw * NumberWidth, sh * NumberHeight), 
+				TexturesNumbers[ArrayOfDigitsInMoneyEarned[i]]);
 			}
 			
 			//LINE FIVE
 			
-			GUI.DrawTexture(new Rect(sw * x, sh * 0.5f, sw * y, sh * z), 
+			GUI.DrawTexture(new Rect(sw * LabelLeft, sh * 0.5f, sw * LabelWidth, sh * LabelHeight), 
 			TextureMoneyNow);
 			
-			for(var axMONEYNOW = 0; axMONEYNOW < NumberOfDigitsInMoneyNow; axMONEYNOW += 1)
+			for(var i = 0; i < NumberOfDigitsInMoneyNow; i += 1)
 			{
-				GUI.DrawTexture(new Rect(sw * (0.57f + axMONEYNOW * 0.019f), sh * 0.51f, sw * @as, sh * at), 
-				TexturesNumbers[ArrayOfDigitsInMoneyNow[axMONEYNOW]]);
+				GUI.DrawTexture(new Rect(sw * (0.57f + i * 0.019f), sh * 0.51f, sw * NumberWidth, sh * NumberHeight), 
+				TexturesNumbers[ArrayOfDigitsInMoneyNow[i]]);
 			}
 			
 			// Career Stuff
@@ -216,19 +216,19 @@ public class ResultsScript : MonoBehaviour {
 			{
 				if(CareerLevelPassed == true)
 				{
-				GUI.DrawTexture(new Rect(sw * x, sh * 0.58f, sw * y, sh * z), 
+				GUI.DrawTexture(new Rect(sw * LabelLeft, sh * 0.58f, sw * LabelWidth, sh * LabelHeight), 
 				TextureCareerLevel);
 				
-				GUI.DrawTexture(new Rect(sw * (x + 0.286f), sh * 0.58f, sw * y, sh * z), 
+				GUI.DrawTexture(new Rect(sw * (LabelLeft + 0.286f), sh * 0.58f, sw * LabelWidth, sh * LabelHeight), 
 				TextureCareerLevelPassed);
 				}
 				
 				else
 				{
-				GUI.DrawTexture(new Rect(sw * x, sh * 0.58f, sw * y, sh * z), 
+				GUI.DrawTexture(new Rect(sw * LabelLeft, sh * 0.58f, sw * LabelWidth, sh * LabelHeight), 
 				TextureCareerLevel);
 				
-				GUI.DrawTexture(new Rect(sw * (x + 0.286f), sh * 0.58f, sw * y, sh * z), 
+				GUI.DrawTexture(new Rect(sw * (LabelLeft + 0.286f), sh * 0.58f, sw * LabelWidth, sh * LabelHeight), 
 				TextureCareerLevelNotPassed);
 				}
 				
@@ -239,74 +239,72 @@ public class ResultsScript : MonoBehaviour {
 		
 		else if(RaceMode == "TimeTrial")// you earn all 4
 		{
-			var ax = 0.185f;
+			var Line1NumbersTop = 0.185f;
 			
-			var ay = 0.265f;
-			
-			GUI.DrawTexture(new Rect(sw * x, sh * 0.18f, sw * y, sh * z), 
+			GUI.DrawTexture(new Rect(sw * LabelLeft, sh * 0.18f, sw * LabelWidth, sh * LabelHeight), 
 			TextureRaceTime);
 			
-			GUI.DrawTexture(new Rect(sw * 0.57f, sh * ax, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.57f, sh * Line1NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[Minutes]);
 			
-			GUI.DrawTexture(new Rect(sw * 0.589f, sh * ax, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.589f, sh * Line1NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[10]);
 			
-			GUI.DrawTexture(new Rect(sw * 0.608f, sh * ax, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.608f, sh * Line1NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[TensOfSeconds]);
 			
-			GUI.DrawTexture(new Rect(sw * 0.627f, sh * ax, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.627f, sh * Line1NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[OnesOfSeconds]);
 			
-			GUI.DrawTexture(new Rect(sw * 0.646f, sh * ax, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.646f, sh * Line1NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[10]);
 			
-			GUI.DrawTexture(new Rect(sw * 0.665f, sh * ax, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.665f, sh * Line1NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[OneTenthOfSeconds]);
 			
 			// LINE TWO
 			
-			GUI.DrawTexture(new Rect(sw * x, sh * 0.26f, sw * y, sh * z), 
+			GUI.DrawTexture(new Rect(sw * LabelLeft, sh * 0.26f, sw * LabelWidth, sh * LabelHeight), 
 			TextureFastestLapTime);
 			
-			GUI.DrawTexture(new Rect(sw * 0.57f, sh * ay, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.57f, sh * Line2NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[Minutes2]);
 			
-			GUI.DrawTexture(new Rect(sw * 0.589f, sh * ay, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.589f, sh * Line2NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[10]);
 			
-			GUI.DrawTexture(new Rect(sw * 0.608f, sh * ay, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.608f, sh * Line2NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[TensOfSeconds2]);
 			
-			GUI.DrawTexture(new Rect(sw * 0.627f, sh * ay, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.627f, sh * Line2NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[OnesOfSeconds2]);
 			
-			GUI.DrawTexture(new Rect(sw * 0.646f, sh * ay, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.646f, sh * Line2NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[10]);
 			
-			GUI.DrawTexture(new Rect(sw * 0.665f, sh * ay, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.665f, sh * Line2NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[OneTenthOfSeconds2]);
 			
 			//LINE THREE
 			
-			GUI.DrawTexture(new Rect(sw * x, sh * 0.34f, sw * y, sh * z), 
+			GUI.DrawTexture(new Rect(sw * LabelLeft, sh * 0.34f, sw * LabelWidth, sh * LabelHeight), 
 			TextureMoneyEarned);
 			
-			for(var axMONEYEARNED = 0; axMONEYEARNED < NumberOfDigitsInMoneyEarned; axMONEYEARNED += 1)
+			for(var i = 0; i < NumberOfDigitsInMoneyEarned; i += 1)
 			{
-				GUI.DrawTexture(new Rect(sw * (0.57f + axMONEYEARNED * 0.019f), sh * 0.35f, sw * @as, sh * at), 
-				TexturesNumbers[ArrayOfDigitsInMoneyEarned[axMONEYEARNED]]);
+				GUI.DrawTexture(new Rect(sw * (0.57f + i * 0.019f), sh * 0.35f, sw * NumberWidth, sh * NumberHeight), 
+				TexturesNumbers[ArrayOfDigitsInMoneyEarned[i]]);
 			}						   
 			
 			//LINE FOUR
 			
-			GUI.DrawTexture(new Rect(sw * x, sh * 0.42f, sw * y, sh * z), 
+			GUI.DrawTexture(new Rect(sw * LabelLeft, sh * 0.42f, sw * LabelWidth, sh * LabelHeight), 
 			TextureMoneyNow);
 			
-			for(var axMONEYNOW = 0; axMONEYNOW < NumberOfDigitsInMoneyNow; axMONEYNOW += 1)
+			for(var i = 0; i < NumberOfDigitsInMoneyNow; i += 1)
 			{
-				GUI.DrawTexture(new Rect(sw * (0.57f + axMONEYNOW * 0.019f), sh * 0.43f, sw * @as, sh * at), 
-				TexturesNumbers[ArrayOfDigitsInMoneyNow[axMONEYNOW]]);
+				GUI.DrawTexture(new Rect(sw * (0.57f + i * 0.019f), sh * 0.43f, sw * NumberWidth, sh * NumberHeight), 
+				TexturesNumbers[ArrayOfDigitsInMoneyNow[i]]);
 			}
 			
 			// Career Stuff
@@ -315,19 +313,19 @@ public class ResultsScript : MonoBehaviour {
 			{
 				if(CareerLevelPassed == true)
 				{
-				GUI.DrawTexture(new Rect(sw * x, sh * 0.5f, sw * y, sh * z), 
+				GUI.DrawTexture(new Rect(sw * LabelLeft, sh * 0.5f, sw * LabelWidth, sh * LabelHeight), 
 				TextureCareerLevel);
 				
-				GUI.DrawTexture(new Rect(sw * (x + 0.286f), sh * 0.5f, sw * y, sh * z), 
+				GUI.DrawTexture(new Rect(sw * (LabelLeft + 0.286f), sh * 0.5f, sw * LabelWidth, sh * LabelHeight), 
 				TextureCareerLevelPassed);
 				}
 				
 				else
 				{
-				GUI.DrawTexture(new Rect(sw * x, sh * 0.5f, sw * y, sh * z), 
+				GUI.DrawTexture(new Rect(sw * LabelLeft, sh * 0.5f, sw * LabelWidth, sh * LabelHeight), 
 				TextureCareerLevel);
 				
-				GUI.DrawTexture(new Rect(sw * (x + 0.286f), sh * 0.5f, sw * y, sh * z), 
+				GUI.DrawTexture(new Rect(sw * (LabelLeft + 0.286f), sh * 0.5f, sw * LabelWidth, sh * LabelHeight), 
 				TextureCareerLevelNotPassed);
 				}
 				
@@ -338,57 +336,56 @@ public class ResultsScript : MonoBehaviour {
 		
 		else if(RaceMode == "Elimination")// you earn all 4 
 		{
-			GUI.DrawTexture(new Rect(sw * x, sh * 0.18f, sw * y, sh * z), 
+			GUI.DrawTexture(new Rect(sw * LabelLeft, sh * 0.18f, sw * LabelWidth, sh * LabelHeight), 
 			TexturePosition);
 			
-			GUI.DrawTexture(new Rect(sw * 0.57f, sh * 0.185f, sw * 0.04f, sh * 0.07f), 
+			GUI.DrawTexture(new Rect(sw * 0.57f, sh * 0.185f, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[Position]);
 			
 			// LINE TWO
 			
-			var bb = 0.265f;
 
-			GUI.DrawTexture(new Rect(sw * x, sh * 0.26f, sw * y, sh * z), 
+			GUI.DrawTexture(new Rect(sw * LabelLeft, sh * 0.26f, sw * LabelWidth, sh * LabelHeight), 
 			TextureRaceTime);
 			
-			GUI.DrawTexture(new Rect(sw * 0.57f, sh * bb, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.57f, sh * Line2NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[Minutes]);
 			
-			GUI.DrawTexture(new Rect(sw * 0.589f, sh * bb, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.589f, sh * Line2NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[10]);
 			
-			GUI.DrawTexture(new Rect(sw * 0.608f, sh * bb, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.608f, sh * Line2NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[TensOfSeconds]);
 			
-			GUI.DrawTexture(new Rect(sw * 0.627f, sh * bb, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.627f, sh * Line2NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[OnesOfSeconds]);
 			
-			GUI.DrawTexture(new Rect(sw * 0.646f, sh * bb, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.646f, sh * Line2NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[10]);
 			
-			GUI.DrawTexture(new Rect(sw * 0.665f, sh * bb, sw * @as, sh * at), 
+			GUI.DrawTexture(new Rect(sw * 0.665f, sh * Line2NumbersTop, sw * NumberWidth, sh * NumberHeight), 
 			TexturesNumbers[OneTenthOfSeconds]);
 			
 			//LINE THREE
 			
-			GUI.DrawTexture(new Rect(sw * x, sh * 0.34f, sw * y, sh * z), 
+			GUI.DrawTexture(new Rect(sw * LabelLeft, sh * 0.34f, sw * LabelWidth, sh * LabelHeight), 
 			TextureMoneyEarned);
 			
-			for(var axMONEYEARNED = 0; axMONEYEARNED < NumberOfDigitsInMoneyEarned; axMONEYEARNED += 1)
+			for(var i = 0; i < NumberOfDigitsInMoneyEarned; i += 1)
 			{
-				GUI.DrawTexture(new Rect(sw * (0.57f + axMONEYEARNED * 0.019f), sh * 0.35f, sw * @as, sh * at), 
-				TexturesNumbers[ArrayOfDigitsInMoneyEarned[axMONEYEARNED]]);
+				GUI.DrawTexture(new Rect(sw * (0.57f + i * 0.019f), sh * 0.35f, sw * NumberWidth, sh * NumberHeight), 
+				TexturesNumbers[ArrayOfDigitsInMoneyEarned[i]]);
 			}
 			
 			//LINE FOUR
 			
-			GUI.DrawTexture(new Rect(sw * x, sh * 0.42f, sw * y, sh * z), 
+			GUI.DrawTexture(new Rect(sw * LabelLeft, sh * 0.42f, sw * LabelWidth, sh * LabelHeight), 
 			TextureMoneyNow);
 			
-			for(var axMONEYNOW = 0; axMONEYNOW < NumberOfDigitsInMoneyNow; axMONEYNOW += 1)
+			for(var i = 0; i < NumberOfDigitsInMoneyNow; i += 1)
 			{
-				GUI.DrawTexture(new Rect(sw * (0.57f + axMONEYNOW * 0.019f), sh * 0.43f, sw * @as, sh * at), 
-				TexturesNumbers[ArrayOfDigitsInMoneyNow[axMONEYNOW]]);
+				GUI.DrawTexture(new Rect(sw * (0.57f + i * 0.019f), sh * 0.43f, sw * NumberWidth, sh * NumberHeight), 
+				TexturesNumbers[ArrayOfDigitsInMoneyNow[i]]);
 			}
 			
 			// Career Stuff
@@ -397,19 +394,19 @@ public class ResultsScript : MonoBehaviour {
 			{
 				if(CareerLevelPassed == true)
 				{
-				GUI.DrawTexture(new Rect(sw * x, sh * 0.5f, sw * y, sh * z), 
+				GUI.DrawTexture(new Rect(sw * LabelLeft, sh * 0.5f, sw * LabelWidth, sh * LabelHeight), 
 				TextureCareerLevel);
 				
-				GUI.DrawTexture(new Rect(sw * (x + 0.286f), sh * 0.5f, sw * y, sh * z), 
+				GUI.DrawTexture(new Rect(sw * (LabelLeft + 0.286f), sh * 0.5f, sw * LabelWidth, sh * LabelHeight), 
 				TextureCareerLevelPassed);
 				}
 				
 				else
 				{
-				GUI.DrawTexture(new Rect(sw * x, sh * 0.5f, sw * y, sh * z), 
+				GUI.DrawTexture(new Rect(sw * LabelLeft, sh * 0.5f, sw * LabelWidth, sh * LabelHeight), 
 				TextureCareerLevel);
 				
-				GUI.DrawTexture(new Rect(sw * (x + 0.286f), sh * 0.5f, sw * y, sh * z), 
+				GUI.DrawTexture(new Rect(sw * (LabelLeft + 0.286f), sh * 0.5f, sw * LabelWidth, sh * LabelHeight), 
 				TextureCareerLevelNotPassed);
 				}
 				
@@ -418,11 +415,11 @@ public class ResultsScript : MonoBehaviour {
 		} // end of if "Elimination"
 		
 
-		var be = 0.25f; // Button width
+		var ButtonWidth = 0.25f; // Button width
 		
-		var bf = 0.16f; // Button height
+		var ButtonHeight = 0.16f; // Button height
 
-		if (GUI.Button(new Rect(0.16f *  sw, 0.66f * sh, be *  sw, bf *  sh), 
+		if (GUI.Button(new Rect(0.16f *  sw, 0.66f * sh, ButtonWidth *  sw, ButtonHeight *  sh), 
 					string.Empty, StyleButtonAgain))
 		{
 			// Click Sound
@@ -440,7 +437,7 @@ public class ResultsScript : MonoBehaviour {
 			Application.LoadLevel(PlayerPrefs.GetInt("ChosenTrack", 0).ToString());
 		}
 		
-		if (GUI.Button(new Rect(0.6f *  sw, 0.66f * sh, be *  sw, bf *  sh), 
+		if (GUI.Button(new Rect(0.6f *  sw, 0.66f * sh, ButtonWidth *  sw, ButtonHeight *  sh), 
 					string.Empty, StyleButtonBack))// button go back
 		{
 			// Click Sound
@@ -750,13 +747,11 @@ public class ResultsScript : MonoBehaviour {
 		{				
 			ChosenCareerLevelIndex = PlayerPrefs.GetInt("ChosenCareerLevelIndex", 0);
 			
-			var t = (int)(FastestLapTimeFloat * 10f);
-			
-			var tN = t / 10f;
+			var RoundedFastestLapTime = (int)(FastestLapTimeFloat * 10f) / 10f;
 			
 			if(ChosenCareerLevelIndex == 0)
 			{
-				if(tN <= PlayerPrefs.GetFloat("CareerGoalTime", 0f))
+				if(RoundedFastestLapTime <= PlayerPrefs.GetFloat("CareerGoalTime", 0f))
 				CareerLevelPassed = true;
 				
 				else
@@ -783,7 +778,7 @@ public class ResultsScript : MonoBehaviour {
 			
 			else if(ChosenCareerLevelIndex == 3)
 			{
-				if(tN <= PlayerPrefs.GetFloat("CareerGoalTime", 0f))
+				if(RoundedFastestLapTime <= PlayerPrefs.GetFloat("CareerGoalTime", 0f))
 				{
 				CareerLevelPassed = true;
 				
@@ -806,7 +801,7 @@ public class ResultsScript : MonoBehaviour {
 			else if(ChosenCareerLevelIndex == 5)
 			{
 				
-				if(tN <= PlayerPrefs.GetFloat("CareerGoalTime", 0f))
+				if(RoundedFastestLapTime <= PlayerPrefs.GetFloat("CareerGoalTime", 0f))
 				CareerLevelPassed = true;
 				
 				else
