@@ -229,22 +229,20 @@ public class CarScript : UnityEngine.MonoBehaviour
 				this.EngineRPM = (this.WheelColliderFL.rpm + this.WheelColliderFR.rpm) / 2f * this.GearRatio[this.CurrentGear];
 				this.ShiftGears();
 				this.EngineAudioSource.pitch = UnityEngine.Mathf.Abs(this.EngineRPM / this.MaxEngineRPM) + 0.1f;
-				bool pitchInRange = this.EngineAudioSource.pitch <= 1.1f;
-				if(!pitchInRange)
+				if(!(this.EngineAudioSource.pitch <= 1.1f))
 				{
 					this.EngineAudioSource.pitch = 1.1f;
 				}
 			}
 			else
 			{
-				bool stopEngineSound = this.EngineAudioSource.isPlaying && UnityEngine.PlayerPrefs.GetInt("SFX", 1) == 0;
-				if(stopEngineSound)
+				if(this.EngineAudioSource.isPlaying && UnityEngine.PlayerPrefs.GetInt("SFX", 1) == 0)
 				{
 					this.EngineAudioSource.Stop();
 				}
 			}
 		}
-		this.TransformOfTheNextWaypoint = WaypointsScript.ListOfWaypoints[CarScript.NextWaypointIndex] as UnityEngine.Transform;
+		this.TransformOfTheNextWaypoint = WaypointsScript.ListOfWaypoints[CarScript.NextWaypointIndex];
 		this.DistanceToTheNextWaypoint = (this.TransformOfTheNextWaypoint.position - this.transform.position).magnitude;
 		if(this.CarIsInTrouble)
 		{
@@ -260,25 +258,21 @@ public class CarScript : UnityEngine.MonoBehaviour
 	{
 		UnityEngine.Transform hitTransform = other.gameObject.transform;
 		int waypointIndex = WaypointsScript.ListOfWaypoints.IndexOf(hitTransform);
-		bool isWaypoint = waypointIndex != -1;
-		if(isWaypoint)
+		if(waypointIndex != -1)
 		{
 			CarScript.NextWaypointIndex = waypointIndex + 1;
-			bool passedLastWaypoint = CarScript.NextWaypointIndex == WaypointsScript.ListOfWaypoints.Count;
-			if(passedLastWaypoint)
+			if(CarScript.NextWaypointIndex == WaypointsScript.ListOfWaypoints.Count)
 			{
 				CarScript.NextWaypointIndex = 0;
 			}
-			this.TransformOfTheNextWaypoint = WaypointsScript.ListOfWaypoints[CarScript.NextWaypointIndex] as UnityEngine.Transform;
+			this.TransformOfTheNextWaypoint = WaypointsScript.ListOfWaypoints[CarScript.NextWaypointIndex];
 			this.DistanceToTheNextWaypoint = (this.TransformOfTheNextWaypoint.position - this.transform.position).magnitude;
 		}
 	}
 
 	public void FixedUpdate()
 	{
-		bool active = true;
-		bool startingLightsAreOn = this.LapTimeManager.StartingLightsAreOn;
-		if(startingLightsAreOn)
+		if(this.LapTimeManager.StartingLightsAreOn)
 		{
 			this.WheelColliderFL.brakeTorque = this.MaxBrakeTorque;
 			this.WheelColliderFR.brakeTorque = this.MaxBrakeTorque;
@@ -287,15 +281,13 @@ public class CarScript : UnityEngine.MonoBehaviour
 		{
 			this.WheelColliderFL.brakeTorque = 0f;
 			this.WheelColliderFR.brakeTorque = 0f;
-			this.CurrentSpeed = 6.28318548f * this.WheelColliderFL.radius * (this.WheelColliderFL.rpm * 60f / 1000f) * 1.6f;
+			this.CurrentSpeed = 2f * UnityEngine.Mathf.PI * this.WheelColliderFL.radius * (this.WheelColliderFL.rpm * 60f / 1000f) * 1.6f;
 			this.Velocity = this.rigidbody.velocity.sqrMagnitude;
 			this.rigidbody.drag = this.Velocity / this.RigidbodyVelocityLimiter;
-			bool isKeyboardPlatform = UnityEngine.Application.platform != UnityEngine.RuntimePlatform.Android;
-			if(isKeyboardPlatform)
+			if(UnityEngine.Application.platform != UnityEngine.RuntimePlatform.Android)
 			{
 				float steeringRatio = 0.4f;
-				bool pressingAgainstMotion = ((this.CurrentSpeed > 0f && UnityEngine.Input.GetAxis("Vertical") < 0f) || (this.CurrentSpeed < 0f && UnityEngine.Input.GetAxis("Vertical") > 0f));
-				if(pressingAgainstMotion)
+				if((this.CurrentSpeed > 0f && UnityEngine.Input.GetAxis("Vertical") < 0f) || (this.CurrentSpeed < 0f && UnityEngine.Input.GetAxis("Vertical") > 0f))
 				{
 					this.IsBraking = true;
 				}
@@ -303,8 +295,7 @@ public class CarScript : UnityEngine.MonoBehaviour
 				{
 					this.IsBraking = false;
 				}
-				bool isBraking = this.IsBraking;
-				if(isBraking)
+				if(this.IsBraking)
 				{
 					this.WheelColliderFL.motorTorque = 0f;
 					this.WheelColliderFR.motorTorque = 0f;
@@ -314,8 +305,7 @@ public class CarScript : UnityEngine.MonoBehaviour
 					this.WheelColliderFR.brakeTorque = this.MaxBrakeTorque;
 					this.WheelColliderRL.brakeTorque = this.MaxBrakeTorque;
 					this.WheelColliderRR.brakeTorque = this.MaxBrakeTorque;
-					bool brakingColorMissing = !this.BrakingColorSet;
-					if(brakingColorMissing)
+					if(!this.BrakingColorSet)
 					{
 						this.BacklightsMaterial.SetColor("_Color", UnityEngine.Color.red);
 						this.BrakingColorSet = true;
@@ -323,8 +313,7 @@ public class CarScript : UnityEngine.MonoBehaviour
 				}
 				else
 				{
-					bool movingBackward = this.CurrentSpeed < 0f;
-					if(movingBackward)
+					if(this.CurrentSpeed < 0f)
 					{
 						this.IsBackwarding = true;
 					}
@@ -336,21 +325,18 @@ public class CarScript : UnityEngine.MonoBehaviour
 					this.WheelColliderFR.brakeTorque = 0f;
 					this.WheelColliderRL.brakeTorque = 0f;
 					this.WheelColliderRR.brakeTorque = 0f;
-					bool brakingColorSet = this.BrakingColorSet;
-					if(brakingColorSet)
+					if(this.BrakingColorSet)
 					{
 						this.BacklightsMaterial.SetColor("_Color", new UnityEngine.Color(0.4f, 0f, 0f));
 						this.BrakingColorSet = false;
 					}
-					bool isBackwarding = this.IsBackwarding;
-					if(isBackwarding)
+					if(this.IsBackwarding)
 					{
 						this.WheelColliderFL.motorTorque = UnityEngine.Input.GetAxis("Vertical") * this.MotorTorqueReverse;
 						this.WheelColliderFR.motorTorque = UnityEngine.Input.GetAxis("Vertical") * this.MotorTorqueReverse;
 						this.WheelColliderRL.motorTorque = UnityEngine.Input.GetAxis("Vertical") * this.MotorTorqueReverse;
 						this.WheelColliderRR.motorTorque = UnityEngine.Input.GetAxis("Vertical") * this.MotorTorqueReverse;
-						bool backwardLimitReached = this.CurrentSpeed < this.MaxBackwardSpeed;
-						if(backwardLimitReached)
+						if(this.CurrentSpeed < this.MaxBackwardSpeed)
 						{
 							this.WheelColliderFL.motorTorque = 0f;
 							this.WheelColliderFR.motorTorque = 0f;
@@ -360,8 +346,7 @@ public class CarScript : UnityEngine.MonoBehaviour
 					}
 					else
 					{
-						bool notBackwarding = !this.IsBackwarding;
-						if(notBackwarding)
+						if(!this.IsBackwarding)
 						{
 							this.WheelColliderFL.motorTorque = UnityEngine.Input.GetAxis("Vertical") * this.MotorTorque;
 							this.WheelColliderFR.motorTorque = UnityEngine.Input.GetAxis("Vertical") * this.MotorTorque;
@@ -372,8 +357,7 @@ public class CarScript : UnityEngine.MonoBehaviour
 				}
 				this.WheelColliderFL.steerAngle = this.TurningAmount * steeringRatio * UnityEngine.Input.GetAxis("Horizontal");
 				this.WheelColliderFR.steerAngle = this.TurningAmount * steeringRatio * UnityEngine.Input.GetAxis("Horizontal");
-				bool brakingGripKeyboard = this.IsBraking;
-				if(brakingGripKeyboard)
+				if(this.IsBraking)
 				{
 					UnityEngine.WheelFrictionCurve frictionFL = this.WheelColliderFL.sidewaysFriction;
 					frictionFL.stiffness = this.WheelColliderFLSidewaysFrictionStiffness * 1.3f;
@@ -384,8 +368,7 @@ public class CarScript : UnityEngine.MonoBehaviour
 				}
 				else
 				{
-					bool normalGripKeyboard = !this.IsBraking;
-					if(normalGripKeyboard)
+					if(!this.IsBraking)
 					{
 						UnityEngine.WheelFrictionCurve frictionFL = this.WheelColliderFL.sidewaysFriction;
 						frictionFL.stiffness = this.WheelColliderFLSidewaysFrictionStiffness;
@@ -396,102 +379,88 @@ public class CarScript : UnityEngine.MonoBehaviour
 					}
 				}
 			}
-			bool isTouchPlatform = UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android;
-			if(isTouchPlatform)
+			if(UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android)
 			{
 				float turningInput = 0f;
-				bool tiltSteering = this.SteeringMode == 0;
-				if(tiltSteering)
+				if(this.SteeringMode == 0)
 				{
 					this.TurningAmountRatioWheel = 1f;
 					turningInput = UnityEngine.Input.acceleration.x;
 					this.Up = this.TouchInput.GasPedalTouched;
-					bool boostPressedTilt = this.TouchInput.BoostButtonPressed == active;
-					if(boostPressedTilt)
+					if(this.TouchInput.BoostButtonPressed)
 					{
-						this.Up = active;
+						this.Up = true;
 					}
 					this.Down = this.TouchInput.BrakePedalTouched;
-					bool tiltedLeft = UnityEngine.Input.acceleration.x < 0f;
-					if(tiltedLeft)
+					if(UnityEngine.Input.acceleration.x < 0f)
 					{
-						this.Left = active;
+						this.Left = true;
 						this.Right = false;
 					}
 					else
 					{
 						this.Left = false;
-						this.Right = active;
+						this.Right = true;
 					}
 				}
 				else
 				{
-					bool wheelSteering = this.SteeringMode == 1;
-					if(wheelSteering)
+					if(this.SteeringMode == 1)
 					{
 						this.TurningAmountRatioWheel = 0.6f;
 						turningInput = this.TouchInput.TurningRatio;
 						this.Up = this.TouchInput.GasPedalTouched;
-						bool boostPressedWheel = this.TouchInput.BoostButtonPressed == active;
-						if(boostPressedWheel)
+						if(this.TouchInput.BoostButtonPressed)
 						{
-							this.Up = active;
+							this.Up = true;
 						}
 						this.Down = this.TouchInput.BrakePedalTouched;
-						bool turnedLeft = turningInput < 0f;
-						if(turnedLeft)
+						if(turningInput < 0f)
 						{
-							this.Left = active;
+							this.Left = true;
 							this.Right = false;
 						}
 						else
 						{
 							this.Left = false;
-							this.Right = active;
+							this.Right = true;
 						}
 					}
 				}
-				bool noPedal = !this.Up && !this.Down;
-				if(noPedal)
+				if(!this.Up && !this.Down)
 				{
 					this.WheelColliderFL.motorTorque = 0f;
 					this.WheelColliderFR.motorTorque = 0f;
 					this.WheelColliderRL.motorTorque = 0f;
 					this.WheelColliderRR.motorTorque = 0f;
 				}
-				bool up = this.Up;
-				if(up)
+				if(this.Up)
 				{
 					this.WheelColliderFL.motorTorque = this.MotorTorque;
 					this.WheelColliderFR.motorTorque = this.MotorTorque;
 					this.WheelColliderRL.motorTorque = this.MotorTorque;
 					this.WheelColliderRR.motorTorque = this.MotorTorque;
 				}
-				bool left = this.Left;
-				if(left)
+				if(this.Left)
 				{
 					this.WheelColliderFL.steerAngle = this.TurningAmount * this.TurningAmountRatioWheel * turningInput;
 					this.WheelColliderFR.steerAngle = this.TurningAmount * this.TurningAmountRatioWheel * turningInput;
 				}
-				bool right = this.Right;
-				if(right)
+				if(this.Right)
 				{
 					this.WheelColliderFL.steerAngle = this.TurningAmount * this.TurningAmountRatioWheel * turningInput;
 					this.WheelColliderFR.steerAngle = this.TurningAmount * this.TurningAmountRatioWheel * turningInput;
 				}
-				bool notSteering = !this.Left && !this.Right;
-				if(notSteering)
+				if(!this.Left && !this.Right)
 				{
 					this.WheelColliderFL.steerAngle = 0f;
 					this.WheelColliderFR.steerAngle = 0f;
 				}
-				bool down = this.Down;
-				if(down)
+				if(this.Down)
 				{
-					bool movingForward = this.CurrentSpeed > 0f;
-					if(movingForward)
+					if(this.CurrentSpeed > 0f)
 					{
-						this.IsBraking = active;
+						this.IsBraking = true;
 					}
 					else
 					{
@@ -504,14 +473,12 @@ public class CarScript : UnityEngine.MonoBehaviour
 				}
 				else
 				{
-					bool notDown = !this.Down;
-					if(notDown)
+					if(!this.Down)
 					{
 						this.IsBraking = false;
 					}
 				}
-				bool touchBraking = this.IsBraking;
-				if(touchBraking)
+				if(this.IsBraking)
 				{
 					this.WheelColliderFL.motorTorque = 0f;
 					this.WheelColliderFR.motorTorque = 0f;
@@ -521,8 +488,7 @@ public class CarScript : UnityEngine.MonoBehaviour
 					this.WheelColliderFR.brakeTorque = this.MaxBrakeTorque;
 					this.WheelColliderRL.brakeTorque = this.MaxBrakeTorque;
 					this.WheelColliderRR.brakeTorque = this.MaxBrakeTorque;
-					bool touchBrakingColorMissing = !this.BrakingColorSet;
-					if(touchBrakingColorMissing)
+					if(!this.BrakingColorSet)
 					{
 						this.BacklightsMaterial.SetColor("_Color", UnityEngine.Color.red);
 						this.BrakingColorSet = true;
@@ -530,23 +496,20 @@ public class CarScript : UnityEngine.MonoBehaviour
 				}
 				else
 				{
-					bool touchNotBraking = !this.IsBraking;
-					if(touchNotBraking)
+					if(!this.IsBraking)
 					{
 						this.WheelColliderFL.brakeTorque = 0f;
 						this.WheelColliderFR.brakeTorque = 0f;
 						this.WheelColliderRL.brakeTorque = 0f;
 						this.WheelColliderRR.brakeTorque = 0f;
-						bool touchBrakingColorSet = this.BrakingColorSet;
-						if(touchBrakingColorSet)
+						if(this.BrakingColorSet)
 						{
 							this.BacklightsMaterial.SetColor("_Color", new UnityEngine.Color(0.4f, 0f, 0f));
 							this.BrakingColorSet = false;
 						}
 					}
 				}
-				bool brakingGripTouch = this.IsBraking;
-				if(brakingGripTouch)
+				if(this.IsBraking)
 				{
 					UnityEngine.WheelFrictionCurve frictionFL = this.WheelColliderFL.sidewaysFriction;
 					frictionFL.stiffness = this.WheelColliderFLSidewaysFrictionStiffness * 1.4f;
@@ -557,8 +520,7 @@ public class CarScript : UnityEngine.MonoBehaviour
 				}
 				else
 				{
-					bool normalGripTouch = !this.IsBraking;
-					if(normalGripTouch)
+					if(!this.IsBraking)
 					{
 						UnityEngine.WheelFrictionCurve frictionFL = this.WheelColliderFL.sidewaysFriction;
 						frictionFL.stiffness = this.WheelColliderFLSidewaysFrictionStiffness;
@@ -568,8 +530,7 @@ public class CarScript : UnityEngine.MonoBehaviour
 						this.WheelColliderFR.sidewaysFriction = frictionFR;
 					}
 				}
-				bool notAccelerating = !this.Up;
-				if(notAccelerating)
+				if(!this.Up)
 				{
 					UnityEngine.WheelFrictionCurve frictionFL = this.WheelColliderFL.sidewaysFriction;
 					frictionFL.stiffness = this.WheelColliderFLSidewaysFrictionStiffness * 1.3f;
@@ -579,8 +540,7 @@ public class CarScript : UnityEngine.MonoBehaviour
 					this.WheelColliderFR.sidewaysFriction = frictionFR;
 				}
 			}
-			bool boostActive = this.TouchInput.BoostButtonPressed && this.TouchInput.BoostLeft;
-			if(boostActive)
+			if(this.TouchInput.BoostButtonPressed && this.TouchInput.BoostLeft)
 			{
 				this.MotorTorque = this.MotorTorqueDefault * this.BoostMultiplier;
 			}
@@ -590,13 +550,11 @@ public class CarScript : UnityEngine.MonoBehaviour
 			}
 			int rayLength = 2;
 			UnityEngine.RaycastHit hitInfo = default(UnityEngine.RaycastHit);
-			bool groundHit = UnityEngine.Physics.Raycast(this.transform.position, -this.transform.up, out hitInfo, (float)rayLength);
-			if(groundHit)
+			if(UnityEngine.Physics.Raycast(this.transform.position, -this.transform.up, out hitInfo, rayLength))
 			{
-				bool onTerrain = hitInfo.collider.gameObject.name == "Terrain";
-				if(onTerrain)
+				if(hitInfo.collider.gameObject.name == "Terrain")
 				{
-					this.CarIsOnTerrain = active;
+					this.CarIsOnTerrain = true;
 					this.WheelColliderFL.mass = this.TerrainSpeedDecrementMultiplier * this.WheelColliderFrontMassDefault;
 					this.WheelColliderFR.mass = this.TerrainSpeedDecrementMultiplier * this.WheelColliderFrontMassDefault;
 					this.WheelColliderRL.mass = this.TerrainSpeedDecrementMultiplier * this.WheelColliderRearMassDefault;
@@ -612,18 +570,15 @@ public class CarScript : UnityEngine.MonoBehaviour
 				}
 			}
 			this.doSkidmarksAndTireSlippingSound();
-			bool firstTrack = this.LapTimeManager.ChosenTrackNumber == 0;
-			if(firstTrack)
+			if(this.LapTimeManager.ChosenTrackNumber == 0)
 			{
-				bool carIsOnTerrain = this.CarIsOnTerrain;
-				if(carIsOnTerrain)
+				if(this.CarIsOnTerrain)
 				{
 					this.doTireDustTrail();
 				}
 				else
 				{
-					bool carIsOffTerrain = !this.CarIsOnTerrain;
-					if(carIsOffTerrain)
+					if(!this.CarIsOnTerrain)
 					{
 						this.WheelDustRL.emit = false;
 						this.WheelDustRR.emit = false;
@@ -632,25 +587,21 @@ public class CarScript : UnityEngine.MonoBehaviour
 			}
 			else
 			{
-				bool secondTrack = this.LapTimeManager.ChosenTrackNumber == 1;
-				if(secondTrack)
+				if(this.LapTimeManager.ChosenTrackNumber == 1)
 				{
 					this.doTireDustTrail();
 				}
 				else
 				{
-					bool thirdTrack = this.LapTimeManager.ChosenTrackNumber == 2;
-					if(thirdTrack)
+					if(this.LapTimeManager.ChosenTrackNumber == 2)
 					{
-						bool onTerrainThirdTrack = this.CarIsOnTerrain;
-						if(onTerrainThirdTrack)
+						if(this.CarIsOnTerrain)
 						{
 							this.doTireDustTrail();
 						}
 						else
 						{
-							bool offTerrainThirdTrack = !this.CarIsOnTerrain;
-							if(offTerrainThirdTrack)
+							if(!this.CarIsOnTerrain)
 							{
 								this.WheelDustRL.emit = false;
 								this.WheelDustRR.emit = false;
@@ -659,8 +610,7 @@ public class CarScript : UnityEngine.MonoBehaviour
 					}
 				}
 			}
-			bool sfxEnabled = this.SFXOn == 1;
-			if(sfxEnabled)
+			if(this.SFXOn == 1)
 			{
 				this.doRoadSound();
 			}
@@ -669,8 +619,7 @@ public class CarScript : UnityEngine.MonoBehaviour
 
 	public virtual void doRoadSound()
 	{
-		bool startRoadSound = this.CurrentSpeed > 10f && !this.AudioSourceRoadSound.isPlaying;
-		if(startRoadSound)
+		if(this.CurrentSpeed > 10f && !this.AudioSourceRoadSound.isPlaying)
 		{
 			this.AudioSourceRoadSound.Play();
 		}
@@ -686,23 +635,19 @@ public class CarScript : UnityEngine.MonoBehaviour
 		this.WheelColliderFR.GetGroundHit(out hitFR);
 		this.WheelColliderRL.GetGroundHit(out hitRL);
 		this.WheelColliderRR.GetGroundHit(out hitRR);
-		bool slippingFL = UnityEngine.Mathf.Abs(hitFL.sidewaysSlip) > this.SkidmarkSlipLimit;
-		if(slippingFL)
+		if(UnityEngine.Mathf.Abs(hitFL.sidewaysSlip) > this.SkidmarkSlipLimit)
 		{
 			this.WheelSkidmarkFL.transform.position = this.WheelColliderFL.transform.position;
 		}
-		bool slippingFR = UnityEngine.Mathf.Abs(hitFR.sidewaysSlip) > this.SkidmarkSlipLimit;
-		if(slippingFR)
+		if(UnityEngine.Mathf.Abs(hitFR.sidewaysSlip) > this.SkidmarkSlipLimit)
 		{
 			this.WheelSkidmarkFR.transform.position = this.WheelColliderFR.transform.position;
 		}
-		bool slippingRL = UnityEngine.Mathf.Abs(hitRL.sidewaysSlip) > this.SkidmarkSlipLimit;
-		if(slippingRL)
+		if(UnityEngine.Mathf.Abs(hitRL.sidewaysSlip) > this.SkidmarkSlipLimit)
 		{
 			this.WheelSkidmarkRL.transform.position = this.WheelColliderRL.transform.position;
 		}
-		bool slippingRR = UnityEngine.Mathf.Abs(hitRR.sidewaysSlip) > this.SkidmarkSlipLimit;
-		if(slippingRR)
+		if(UnityEngine.Mathf.Abs(hitRR.sidewaysSlip) > this.SkidmarkSlipLimit)
 		{
 			this.WheelSkidmarkRR.transform.position = this.WheelColliderRR.transform.position;
 		}
@@ -710,16 +655,14 @@ public class CarScript : UnityEngine.MonoBehaviour
 
 	public virtual void ShiftGears()
 	{
-		bool rpmTooHigh = this.EngineRPM >= this.MaxEngineRPM;
-		if(rpmTooHigh)
+		if(this.EngineRPM >= this.MaxEngineRPM)
 		{
 			int currentGear = this.CurrentGear;
 			int i = 0;
 			int length = this.GearRatio.Length;
 			while(i < length)
 			{
-				bool gearFits = this.WheelColliderFL.rpm * this.GearRatio[i] < this.MaxEngineRPM;
-				if(gearFits)
+				if(this.WheelColliderFL.rpm * this.GearRatio[i] < this.MaxEngineRPM)
 				{
 					currentGear = i;
 					break;
@@ -728,14 +671,12 @@ public class CarScript : UnityEngine.MonoBehaviour
 			}
 			this.CurrentGear = currentGear;
 		}
-		bool rpmTooLow = this.EngineRPM <= this.MinEngineRPM;
-		if(rpmTooLow)
+		if(this.EngineRPM <= this.MinEngineRPM)
 		{
 			int lowerGear = this.CurrentGear;
 			for(int j = this.GearRatio.Length - 1; j >= 0; j--)
 			{
-				bool gearKeepsRpm = this.WheelColliderFL.rpm * this.GearRatio[j] > this.MinEngineRPM;
-				if(gearKeepsRpm)
+				if(this.WheelColliderFL.rpm * this.GearRatio[j] > this.MinEngineRPM)
 				{
 					lowerGear = j;
 					break;
@@ -751,32 +692,29 @@ public class CarScript : UnityEngine.MonoBehaviour
 		int lowSpeed = 20;
 		int highEmission = 20;
 		int lowEmission = 10;
-		bool fastEnough = this.CurrentSpeed > (float)highSpeed;
-		if(fastEnough)
+		if(this.CurrentSpeed > highSpeed)
 		{
-			this.WheelDustRL.particleEmitter.minEmission = (float)highEmission;
-			this.WheelDustRR.particleEmitter.minEmission = (float)highEmission;
-			this.WheelDustRL.particleEmitter.maxEmission = (float)highEmission;
-			this.WheelDustRR.particleEmitter.maxEmission = (float)highEmission;
+			this.WheelDustRL.particleEmitter.minEmission = highEmission;
+			this.WheelDustRR.particleEmitter.minEmission = highEmission;
+			this.WheelDustRL.particleEmitter.maxEmission = highEmission;
+			this.WheelDustRR.particleEmitter.maxEmission = highEmission;
 			this.WheelDustRL.emit = true;
 			this.WheelDustRR.emit = true;
 		}
 		else
 		{
-			bool mediumSpeed = this.CurrentSpeed >= (float)lowSpeed && this.CurrentSpeed <= (float)highSpeed;
-			if(mediumSpeed)
+			if(this.CurrentSpeed >= lowSpeed && this.CurrentSpeed <= highSpeed)
 			{
 				this.WheelDustRL.emit = true;
 				this.WheelDustRR.emit = true;
-				this.WheelDustRL.particleEmitter.minEmission = (float)lowEmission;
-				this.WheelDustRR.particleEmitter.minEmission = (float)lowEmission;
-				this.WheelDustRL.particleEmitter.maxEmission = (float)lowEmission;
-				this.WheelDustRR.particleEmitter.maxEmission = (float)lowEmission;
+				this.WheelDustRL.particleEmitter.minEmission = lowEmission;
+				this.WheelDustRR.particleEmitter.minEmission = lowEmission;
+				this.WheelDustRL.particleEmitter.maxEmission = lowEmission;
+				this.WheelDustRR.particleEmitter.maxEmission = lowEmission;
 			}
 			else
 			{
-				bool slowSpeed = this.CurrentSpeed <= (float)lowSpeed;
-				if(slowSpeed)
+				if(this.CurrentSpeed <= lowSpeed)
 				{
 					this.WheelDustRL.emit = false;
 					this.WheelDustRR.emit = false;
