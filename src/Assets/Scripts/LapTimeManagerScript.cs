@@ -221,26 +221,26 @@ public class LapTimeManagerScript : MonoBehaviour
         BoostDurationCurrentUpgradeInt = PlayerPrefs.GetInt("Car" + ChosenCarNumber.ToString() + "BoostDurationUpgrade", 0);
         HandlingCurrentUpgradeInt = PlayerPrefs.GetInt("Car" + ChosenCarNumber.ToString() + "HandlingUpgrade", 0);
         HighSpeedCurrentUpgradeInt = PlayerPrefs.GetInt("Car" + ChosenCarNumber.ToString() + "HighSpeedUpgrade", 0);
-        ArrayOfPosAndRotAtStartInTrack0 = new UnityEngine.Vector4[(int)4];
-        ArrayOfPosAndRotAtStartInTrack0[(int)0] = new UnityEngine.Vector4(364, (float)1.8, 187, 96);
-        ArrayOfPosAndRotAtStartInTrack0[(int)1] = new UnityEngine.Vector4(356, (float)1.8, (float)175.5, 96);
-        ArrayOfPosAndRotAtStartInTrack0[(int)2] = new UnityEngine.Vector4(348, (float)1.8, 188, 96);
-        ArrayOfPosAndRotAtStartInTrack0[(int)3] = new UnityEngine.Vector4(340, (float)1.8, (float)176.5, 96);
-        ArrayOfPosAndRotAtStartInTrack1 = new UnityEngine.Vector4[(int)4];
-        ArrayOfPosAndRotAtStartInTrack1[(int)0] = new UnityEngine.Vector4((float)437.5, (float)1.8, 179, 83);
-        ArrayOfPosAndRotAtStartInTrack1[(int)1] = new UnityEngine.Vector4((float)429.5, (float)1.8, (float)170.5, 83);
-        ArrayOfPosAndRotAtStartInTrack1[(int)2] = new UnityEngine.Vector4((float)421.5, (float)1.8, 178, 83);
-        ArrayOfPosAndRotAtStartInTrack1[(int)3] = new UnityEngine.Vector4((float)413.5, (float)1.8, (float)169, 83);
-        ArrayOfPosAndRotAtStartInTrack2 = new UnityEngine.Vector4[(int)4];
-        ArrayOfPosAndRotAtStartInTrack2[(int)0] = new UnityEngine.Vector4((float)494, (float)1.8, 184, 90);
-        ArrayOfPosAndRotAtStartInTrack2[(int)1] = new UnityEngine.Vector4(486, (float)1.8, 177, 90);
-        ArrayOfPosAndRotAtStartInTrack2[(int)2] = new UnityEngine.Vector4(478, (float)1.8, 184, 90);
-        ArrayOfPosAndRotAtStartInTrack2[(int)3] = new UnityEngine.Vector4(470, (float)1.8, 177, 90);
-        ArrayOfPosAndRotAtStartInTrack3 = new UnityEngine.Vector4[(int)4];
-        ArrayOfPosAndRotAtStartInTrack3[(int)0] = new UnityEngine.Vector4(472, (float)1.8, 114, -90);
-        ArrayOfPosAndRotAtStartInTrack3[(int)1] = new UnityEngine.Vector4(480, (float)1.8, 121, -90);
-        ArrayOfPosAndRotAtStartInTrack3[(int)2] = new UnityEngine.Vector4(488, (float)1.8, 114, -90);
-        ArrayOfPosAndRotAtStartInTrack3[(int)3] = new UnityEngine.Vector4(496, (float)1.8, 121, -90);
+        ArrayOfPosAndRotAtStartInTrack0 = new UnityEngine.Vector4[4];
+        ArrayOfPosAndRotAtStartInTrack0[0] = new UnityEngine.Vector4(364, 1.8f, 187, 96);
+        ArrayOfPosAndRotAtStartInTrack0[1] = new UnityEngine.Vector4(356, 1.8f, 175.5f, 96);
+        ArrayOfPosAndRotAtStartInTrack0[2] = new UnityEngine.Vector4(348, 1.8f, 188, 96);
+        ArrayOfPosAndRotAtStartInTrack0[3] = new UnityEngine.Vector4(340, 1.8f, 176.5f, 96);
+        ArrayOfPosAndRotAtStartInTrack1 = new UnityEngine.Vector4[4];
+        ArrayOfPosAndRotAtStartInTrack1[0] = new UnityEngine.Vector4(437.5f, 1.8f, 179, 83);
+        ArrayOfPosAndRotAtStartInTrack1[1] = new UnityEngine.Vector4(429.5f, 1.8f, 170.5f, 83);
+        ArrayOfPosAndRotAtStartInTrack1[2] = new UnityEngine.Vector4(421.5f, 1.8f, 178, 83);
+        ArrayOfPosAndRotAtStartInTrack1[3] = new UnityEngine.Vector4(413.5f, 1.8f, 169, 83);
+        ArrayOfPosAndRotAtStartInTrack2 = new UnityEngine.Vector4[4];
+        ArrayOfPosAndRotAtStartInTrack2[0] = new UnityEngine.Vector4(494, 1.8f, 184, 90);
+        ArrayOfPosAndRotAtStartInTrack2[1] = new UnityEngine.Vector4(486, 1.8f, 177, 90);
+        ArrayOfPosAndRotAtStartInTrack2[2] = new UnityEngine.Vector4(478, 1.8f, 184, 90);
+        ArrayOfPosAndRotAtStartInTrack2[3] = new UnityEngine.Vector4(470, 1.8f, 177, 90);
+        ArrayOfPosAndRotAtStartInTrack3 = new UnityEngine.Vector4[4];
+        ArrayOfPosAndRotAtStartInTrack3[0] = new UnityEngine.Vector4(472, 1.8f, 114, -90);
+        ArrayOfPosAndRotAtStartInTrack3[1] = new UnityEngine.Vector4(480, 1.8f, 121, -90);
+        ArrayOfPosAndRotAtStartInTrack3[2] = new UnityEngine.Vector4(488, 1.8f, 114, -90);
+        ArrayOfPosAndRotAtStartInTrack3[3] = new UnityEngine.Vector4(496, 1.8f, 121, -90);
         if ( ChosenTrackNumber == 0 )
         {
             ArrayOfPosAndRotAtStart = ArrayOfPosAndRotAtStartInTrack0;
@@ -274,46 +274,46 @@ public class LapTimeManagerScript : MonoBehaviour
             }
         }
         ChosenCarObject = ArrayOfPlayerCarGameObjects[ChosenCarNumber];
-        ArrayOfCarSettingsForTrack0 = new System.Single[(int)4];
-        ArrayOfCarSettingsForTrack0[(int)0] = 40;
-        ArrayOfCarSettingsForTrack0[(int)1] = 0.006f + (HandlingCurrentUpgradeInt * 0.001f);
-        ArrayOfCarSettingsForTrack0[(int)2] = 0.012f + (HandlingCurrentUpgradeInt * 0.001f);
-        ArrayOfCarSettingsForTrack0[(int)3] = 15000 + (HighSpeedCurrentUpgradeInt * 625);
-        ArrayOfCarAISettingsForTrack0 = new System.Single[(int)4];
-        ArrayOfCarAISettingsForTrack0[(int)0] = 45;
-        ArrayOfCarAISettingsForTrack0[(int)1] = 0.008f;
-        ArrayOfCarAISettingsForTrack0[(int)2] = (float)0.014;
-        ArrayOfCarAISettingsForTrack0[(int)3] = 12500;
-        ArrayOfCarSettingsForTrack1 = new System.Single[(int)4];
-        ArrayOfCarSettingsForTrack1[(int)0] = 40;
-        ArrayOfCarSettingsForTrack1[(int)1] = 0.007f + (HandlingCurrentUpgradeInt * 0.001f);
-        ArrayOfCarSettingsForTrack1[(int)2] = 0.014f + (HandlingCurrentUpgradeInt * 0.001f);
-        ArrayOfCarSettingsForTrack1[(int)3] = 7000 + (HighSpeedCurrentUpgradeInt * 325);
-        ArrayOfCarAISettingsForTrack1 = new System.Single[(int)4];
-        ArrayOfCarAISettingsForTrack1[(int)0] = 45;
-        ArrayOfCarAISettingsForTrack1[(int)1] = 0.008f;
-        ArrayOfCarAISettingsForTrack1[(int)2] = (float)0.016;
-        ArrayOfCarAISettingsForTrack1[(int)3] = 5900;
-        ArrayOfCarSettingsForTrack2 = new System.Single[(int)4];
-        ArrayOfCarSettingsForTrack2[(int)0] = 40;
-        ArrayOfCarSettingsForTrack2[(int)1] = 0.008f + (HandlingCurrentUpgradeInt * 0.001f);
-        ArrayOfCarSettingsForTrack2[(int)2] = 0.016f + (HandlingCurrentUpgradeInt * 0.001f);
-        ArrayOfCarSettingsForTrack2[(int)3] = 6000 + (HighSpeedCurrentUpgradeInt * 325);
-        ArrayOfCarAISettingsForTrack2 = new System.Single[(int)4];
-        ArrayOfCarAISettingsForTrack2[(int)0] = 45;
-        ArrayOfCarAISettingsForTrack2[(int)1] = 0.01f;
-        ArrayOfCarAISettingsForTrack2[(int)2] = (float)0.02;
-        ArrayOfCarAISettingsForTrack2[(int)3] = 5200;
-        ArrayOfCarSettingsForTrack3 = new System.Single[(int)4];
-        ArrayOfCarSettingsForTrack3[(int)0] = 40;
-        ArrayOfCarSettingsForTrack3[(int)1] = 0.008f + (HandlingCurrentUpgradeInt * 0.001f);
-        ArrayOfCarSettingsForTrack3[(int)2] = 0.016f + (HandlingCurrentUpgradeInt * 0.001f);
-        ArrayOfCarSettingsForTrack3[(int)3] = 8000 + (HighSpeedCurrentUpgradeInt * 325);
-        ArrayOfCarAISettingsForTrack3 = new System.Single[(int)4];
-        ArrayOfCarAISettingsForTrack3[(int)0] = 45;
-        ArrayOfCarAISettingsForTrack3[(int)1] = 0.008f;
-        ArrayOfCarAISettingsForTrack3[(int)2] = (float)0.016;
-        ArrayOfCarAISettingsForTrack3[(int)3] = 7000;
+        ArrayOfCarSettingsForTrack0 = new System.Single[4];
+        ArrayOfCarSettingsForTrack0[0] = 40;
+        ArrayOfCarSettingsForTrack0[1] = 0.006f + (HandlingCurrentUpgradeInt * 0.001f);
+        ArrayOfCarSettingsForTrack0[2] = 0.012f + (HandlingCurrentUpgradeInt * 0.001f);
+        ArrayOfCarSettingsForTrack0[3] = 15000 + (HighSpeedCurrentUpgradeInt * 625);
+        ArrayOfCarAISettingsForTrack0 = new System.Single[4];
+        ArrayOfCarAISettingsForTrack0[0] = 45;
+        ArrayOfCarAISettingsForTrack0[1] = 0.008f;
+        ArrayOfCarAISettingsForTrack0[2] = 0.014f;
+        ArrayOfCarAISettingsForTrack0[3] = 12500;
+        ArrayOfCarSettingsForTrack1 = new System.Single[4];
+        ArrayOfCarSettingsForTrack1[0] = 40;
+        ArrayOfCarSettingsForTrack1[1] = 0.007f + (HandlingCurrentUpgradeInt * 0.001f);
+        ArrayOfCarSettingsForTrack1[2] = 0.014f + (HandlingCurrentUpgradeInt * 0.001f);
+        ArrayOfCarSettingsForTrack1[3] = 7000 + (HighSpeedCurrentUpgradeInt * 325);
+        ArrayOfCarAISettingsForTrack1 = new System.Single[4];
+        ArrayOfCarAISettingsForTrack1[0] = 45;
+        ArrayOfCarAISettingsForTrack1[1] = 0.008f;
+        ArrayOfCarAISettingsForTrack1[2] = 0.016f;
+        ArrayOfCarAISettingsForTrack1[3] = 5900;
+        ArrayOfCarSettingsForTrack2 = new System.Single[4];
+        ArrayOfCarSettingsForTrack2[0] = 40;
+        ArrayOfCarSettingsForTrack2[1] = 0.008f + (HandlingCurrentUpgradeInt * 0.001f);
+        ArrayOfCarSettingsForTrack2[2] = 0.016f + (HandlingCurrentUpgradeInt * 0.001f);
+        ArrayOfCarSettingsForTrack2[3] = 6000 + (HighSpeedCurrentUpgradeInt * 325);
+        ArrayOfCarAISettingsForTrack2 = new System.Single[4];
+        ArrayOfCarAISettingsForTrack2[0] = 45;
+        ArrayOfCarAISettingsForTrack2[1] = 0.01f;
+        ArrayOfCarAISettingsForTrack2[2] = 0.02f;
+        ArrayOfCarAISettingsForTrack2[3] = 5200;
+        ArrayOfCarSettingsForTrack3 = new System.Single[4];
+        ArrayOfCarSettingsForTrack3[0] = 40;
+        ArrayOfCarSettingsForTrack3[1] = 0.008f + (HandlingCurrentUpgradeInt * 0.001f);
+        ArrayOfCarSettingsForTrack3[2] = 0.016f + (HandlingCurrentUpgradeInt * 0.001f);
+        ArrayOfCarSettingsForTrack3[3] = 8000 + (HighSpeedCurrentUpgradeInt * 325);
+        ArrayOfCarAISettingsForTrack3 = new System.Single[4];
+        ArrayOfCarAISettingsForTrack3[0] = 45;
+        ArrayOfCarAISettingsForTrack3[1] = 0.008f;
+        ArrayOfCarAISettingsForTrack3[2] = 0.016f;
+        ArrayOfCarAISettingsForTrack3[3] = 7000;
         if ( RaceMode == "Normal" )
         {
             PositionForCar = 4;
@@ -856,8 +856,6 @@ public class LapTimeManagerScript : MonoBehaviour
     
     public virtual void Update()
     {
-        System.Boolean ahead = default(System.Boolean);
-        ahead = true;
         if ( StartingLightsAreOn )
         {
             System.Int32 wholeSecondsSinceLevelLoad = (int) Time.timeSinceLevelLoad ;
@@ -960,7 +958,7 @@ public class LapTimeManagerScript : MonoBehaviour
                 fastFactor = 1.5f;
                 for ( int b = 0; b < ArrayOfCarIsAheadCarAIs.Length; b++ )
                 {
-                    if ( ArrayOfCarIsAheadCarAIs[(int)b] == ahead )
+                    if ( ArrayOfCarIsAheadCarAIs[b] )
                     {
                         if ( Mathf.Abs(ArrayOfScriptForChosenCarAIs[(int)b].NextWaypointIndex - CarScript.NextWaypointIndex) > maxWaypointIndexDifferenceToFastChase )
                         {
@@ -1348,8 +1346,6 @@ public class LapTimeManagerScript : MonoBehaviour
     
     public virtual void CalculatePositionForCar()
     {
-        System.Boolean ahead = default(System.Boolean);
-        ahead = true;
         for ( System.Int32 j = 0; j < ArrayOfChosenCarAIGameObjects.Count; j++ )
         {
             if ( LapNumberForCar == ArrayOfLapNumbersForCarAIs[(int)j] )
@@ -1398,7 +1394,7 @@ public class LapTimeManagerScript : MonoBehaviour
         PositionForCar = 4;
         for ( System.Int32 k = 0; k < ArrayOfCarIsAheadCarAIs.Length; k++ )
         {
-            if ( ArrayOfCarIsAheadCarAIs[(int)k] == ahead )
+            if ( ArrayOfCarIsAheadCarAIs[k] )
             {
                 PositionForCar--;
             }
@@ -1604,20 +1600,20 @@ public class LapTimeManagerScript : MonoBehaviour
             List.Add( PositionForCarAIAtIndex1 );
             List.Add( PositionForCarAIAtIndex2 );
             List.Add( PositionForCar );
-            System.Int32 IndexOfPlayerCarInGame = List.IndexOf( 4 - NumberOfCarsEliminated );
-            if ( IndexOfPlayerCarInGame == 3 )
+            System.Int32 IndexOfLastCar = List.IndexOf( 4 - NumberOfCarsEliminated );
+            if ( IndexOfLastCar == 3 )
             {
                 RaceFinishedForPlayer = true;
                 return ;
             }
             else
             {
-                if ( IndexOfPlayerCarInGame != 3 )
+                if ( IndexOfLastCar != 3 )
                 {
-                    ArrayOfScriptForChosenCarAIs[(int)IndexOfPlayerCarInGame].Eliminated = true;
-                    ( ArrayOfChosenCarAIGameObjects[(int)IndexOfPlayerCarInGame].transform ).rigidbody.velocity = UnityEngine.Vector3.zero;
-                    ( ArrayOfChosenCarAIGameObjects[(int)IndexOfPlayerCarInGame].transform ).rigidbody.angularVelocity = UnityEngine.Vector3.zero;
-                    ArrayOfChosenCarAIGameObjects[(int)IndexOfPlayerCarInGame].transform.position = new UnityEngine.Vector3(10, 2, 10);
+                    ArrayOfScriptForChosenCarAIs[IndexOfLastCar].Eliminated = true;
+                    ( ArrayOfChosenCarAIGameObjects[IndexOfLastCar].transform ).rigidbody.velocity = UnityEngine.Vector3.zero;
+                    ( ArrayOfChosenCarAIGameObjects[IndexOfLastCar].transform ).rigidbody.angularVelocity = UnityEngine.Vector3.zero;
+                    ArrayOfChosenCarAIGameObjects[IndexOfLastCar].transform.position = new UnityEngine.Vector3(10, 2, 10);
                 }
             }
             NumberOfCarsEliminated++;
@@ -1798,103 +1794,103 @@ public class LapTimeManagerScript : MonoBehaviour
     {
         System.Single asAndroidTabletWidthBase = default(System.Single);
         asAndroidTabletWidthBase = 800.0f ;
-        System.Single heightBase = default(System.Single);
-        heightBase = Screen.width / asAndroidTabletWidthBase;
+        System.Single ratio = default(System.Single);
+        ratio = Screen.width / asAndroidTabletWidthBase;
         foreach ( UnityEngine.GUITexture GUITexture in ListOfStartingLightNumbers )
         {
             System.Single width = default(System.Single);
-            width = ( GUITexture.pixelInset.width ) * (heightBase);
+            width = ( GUITexture.pixelInset.width ) * (ratio);
             UnityEngine.Rect temp = default(UnityEngine.Rect);
             temp = (GUITexture.pixelInset);
             temp.width = width;
             GUITexture.pixelInset = temp;
             System.Single height = default(System.Single);
-            height = ( GUITexture.pixelInset.height ) * (heightBase);
+            height = ( GUITexture.pixelInset.height ) * (ratio);
             UnityEngine.Rect temp2 = default(UnityEngine.Rect);
             temp2 = (GUITexture.pixelInset);
             temp2.height = height;
             GUITexture.pixelInset = temp2;
         }
         System.Single Width = default(System.Single);
-        Width = ( GUITextureHolderLapNumberLabel.pixelInset.width ) * (heightBase);
+        Width = ( GUITextureHolderLapNumberLabel.pixelInset.width ) * (ratio);
         UnityEngine.Rect Temp = default(UnityEngine.Rect);
         Temp = (GUITextureHolderLapNumberLabel.pixelInset);
         Temp.width = Width;
         GUITextureHolderLapNumberLabel.pixelInset = Temp;
         System.Single Height = default(System.Single);
-        Height = ( GUITextureHolderLapNumberLabel.pixelInset.height ) * (heightBase);
+        Height = ( GUITextureHolderLapNumberLabel.pixelInset.height ) * (ratio);
         UnityEngine.Rect Temp2 = default(UnityEngine.Rect);
         Temp2 = (GUITextureHolderLapNumberLabel.pixelInset);
         Temp2.height = Height;
         GUITextureHolderLapNumberLabel.pixelInset = Temp2;
         System.Single Width2 = default(System.Single);
-        Width2 = ( GUITextureHolderPositionLabel.pixelInset.width ) * (heightBase);
+        Width2 = ( GUITextureHolderPositionLabel.pixelInset.width ) * (ratio);
         UnityEngine.Rect Temp3 = default(UnityEngine.Rect);
         Temp3 = (GUITextureHolderPositionLabel.pixelInset);
         Temp3.width = Width2;
         GUITextureHolderPositionLabel.pixelInset = Temp3;
         System.Single Height2 = default(System.Single);
-        Height2 = ( GUITextureHolderPositionLabel.pixelInset.height ) * (heightBase);
+        Height2 = ( GUITextureHolderPositionLabel.pixelInset.height ) * (ratio);
         UnityEngine.Rect Temp4 = default(UnityEngine.Rect);
         Temp4 = (GUITextureHolderPositionLabel.pixelInset);
         Temp4.height = Height2;
         GUITextureHolderPositionLabel.pixelInset = Temp4;
         System.Single Width3 = default(System.Single);
-        Width3 = ( GUITextureCornerWarningSign.pixelInset.width ) * (heightBase);
+        Width3 = ( GUITextureCornerWarningSign.pixelInset.width ) * (ratio);
         UnityEngine.Rect Temp5 = default(UnityEngine.Rect);
         Temp5 = (GUITextureCornerWarningSign.pixelInset);
         Temp5.width = Width3;
         GUITextureCornerWarningSign.pixelInset = Temp5;
         System.Single Height3 = default(System.Single);
-        Height3 = ( GUITextureCornerWarningSign.pixelInset.height ) * (heightBase);
+        Height3 = ( GUITextureCornerWarningSign.pixelInset.height ) * (ratio);
         UnityEngine.Rect Temp6 = default(UnityEngine.Rect);
         Temp6 = (GUITextureCornerWarningSign.pixelInset);
         Temp6.height = Height3;
         GUITextureCornerWarningSign.pixelInset = Temp6;
         System.Single Width4 = default(System.Single);
-        Width4 = ( GUITextureHolderRaceTimeLabel.pixelInset.width ) * (heightBase);
+        Width4 = ( GUITextureHolderRaceTimeLabel.pixelInset.width ) * (ratio);
         UnityEngine.Rect Temp7 = default(UnityEngine.Rect);
         Temp7 = (GUITextureHolderRaceTimeLabel.pixelInset);
         Temp7.width = Width4;
         GUITextureHolderRaceTimeLabel.pixelInset = Temp7;
         System.Single Height4 = default(System.Single);
-        Height4 = ( GUITextureHolderRaceTimeLabel.pixelInset.height ) * (heightBase);
+        Height4 = ( GUITextureHolderRaceTimeLabel.pixelInset.height ) * (ratio);
         UnityEngine.Rect Temp8 = default(UnityEngine.Rect);
         Temp8 = (GUITextureHolderRaceTimeLabel.pixelInset);
         Temp8.height = Height4;
         GUITextureHolderRaceTimeLabel.pixelInset = Temp8;
         System.Single Width5 = default(System.Single);
-        Width5 = ( GUITextureFHolderFastestLapTimeLabel.pixelInset.width ) * (heightBase);
+        Width5 = ( GUITextureFHolderFastestLapTimeLabel.pixelInset.width ) * (ratio);
         UnityEngine.Rect Temp9 = default(UnityEngine.Rect);
         Temp9 = (GUITextureFHolderFastestLapTimeLabel.pixelInset);
         Temp9.width = Width5;
         GUITextureFHolderFastestLapTimeLabel.pixelInset = Temp9;
         System.Single Height5 = default(System.Single);
-        Height5 = ( GUITextureFHolderFastestLapTimeLabel.pixelInset.height ) * (heightBase);
+        Height5 = ( GUITextureFHolderFastestLapTimeLabel.pixelInset.height ) * (ratio);
         UnityEngine.Rect Temp10 = default(UnityEngine.Rect);
         Temp10 = (GUITextureFHolderFastestLapTimeLabel.pixelInset);
         Temp10.height = Height5;
         GUITextureFHolderFastestLapTimeLabel.pixelInset = Temp10;
         System.Single Width6 = default(System.Single);
-        Width6 = ( GUITextureEHolderEliminationTimerLabel.pixelInset.width ) * (heightBase);
+        Width6 = ( GUITextureEHolderEliminationTimerLabel.pixelInset.width ) * (ratio);
         UnityEngine.Rect Temp11 = default(UnityEngine.Rect);
         Temp11 = (GUITextureEHolderEliminationTimerLabel.pixelInset);
         Temp11.width = Width6;
         GUITextureEHolderEliminationTimerLabel.pixelInset = Temp11;
         System.Single Height6 = default(System.Single);
-        Height6 = ( GUITextureEHolderEliminationTimerLabel.pixelInset.height ) * (heightBase);
+        Height6 = ( GUITextureEHolderEliminationTimerLabel.pixelInset.height ) * (ratio);
         UnityEngine.Rect Temp12 = default(UnityEngine.Rect);
         Temp12 = (GUITextureEHolderEliminationTimerLabel.pixelInset);
         Temp12.height = Height6;
         GUITextureEHolderEliminationTimerLabel.pixelInset = Temp12;
         System.Single WidthRaceOver = default(System.Single);
-        WidthRaceOver = ( GUITextureRaceOver.pixelInset.width ) * (heightBase);
+        WidthRaceOver = ( GUITextureRaceOver.pixelInset.width ) * (ratio);
         UnityEngine.Rect TempRaceOver = default(UnityEngine.Rect);
         TempRaceOver = (GUITextureRaceOver.pixelInset);
         TempRaceOver.width = WidthRaceOver;
         GUITextureRaceOver.pixelInset = TempRaceOver;
         System.Single HeightRaceOver = default(System.Single);
-        HeightRaceOver = ( GUITextureRaceOver.pixelInset.height ) * (heightBase);
+        HeightRaceOver = ( GUITextureRaceOver.pixelInset.height ) * (ratio);
         UnityEngine.Rect TempRaceOver2 = default(UnityEngine.Rect);
         TempRaceOver2 = (GUITextureRaceOver.pixelInset);
         TempRaceOver2.height = HeightRaceOver;
@@ -1902,26 +1898,26 @@ public class LapTimeManagerScript : MonoBehaviour
         foreach ( UnityEngine.GUITexture GUITexture in ListOfMinutes )
         {
             System.Single Width7 = default(System.Single);
-            Width7 = ( GUITexture.pixelInset.width ) * (heightBase);
+            Width7 = ( GUITexture.pixelInset.width ) * (ratio);
             UnityEngine.Rect Temp13 = default(UnityEngine.Rect);
             Temp13 = (GUITexture.pixelInset);
             Temp13.width = Width7;
             GUITexture.pixelInset = Temp13;
             System.Single Height7 = default(System.Single);
-            Height7 = ( GUITexture.pixelInset.height ) * (heightBase);
+            Height7 = ( GUITexture.pixelInset.height ) * (ratio);
             UnityEngine.Rect Temp14 = default(UnityEngine.Rect);
             Temp14 = (GUITexture.pixelInset);
             Temp14.height = Height7;
             GUITexture.pixelInset = Temp14;
         }
         System.Single Width8 = default(System.Single);
-        Width8 = ( GUITextureHolderDoublePointFirst.pixelInset.width ) * (heightBase);
+        Width8 = ( GUITextureHolderDoublePointFirst.pixelInset.width ) * (ratio);
         UnityEngine.Rect Temp15 = default(UnityEngine.Rect);
         Temp15 = (GUITextureHolderDoublePointFirst.pixelInset);
         Temp15.width = Width8;
         GUITextureHolderDoublePointFirst.pixelInset = Temp15;
         System.Single Height8 = default(System.Single);
-        Height8 = ( GUITextureHolderDoublePointFirst.pixelInset.height ) * (heightBase);
+        Height8 = ( GUITextureHolderDoublePointFirst.pixelInset.height ) * (ratio);
         UnityEngine.Rect Temp16 = default(UnityEngine.Rect);
         Temp16 = (GUITextureHolderDoublePointFirst.pixelInset);
         Temp16.height = Height8;
@@ -1929,13 +1925,13 @@ public class LapTimeManagerScript : MonoBehaviour
         foreach ( UnityEngine.GUITexture GUITexture in ListOfTensOfSeconds )
         {
             System.Single Width9 = default(System.Single);
-            Width9 = ( GUITexture.pixelInset.width ) * (heightBase);
+            Width9 = ( GUITexture.pixelInset.width ) * (ratio);
             UnityEngine.Rect Temp17 = default(UnityEngine.Rect);
             Temp17 = (GUITexture.pixelInset);
             Temp17.width = Width9;
             GUITexture.pixelInset = Temp17;
             System.Single Height9 = default(System.Single);
-            Height9 = ( GUITexture.pixelInset.height ) * (heightBase);
+            Height9 = ( GUITexture.pixelInset.height ) * (ratio);
             UnityEngine.Rect Temp18 = default(UnityEngine.Rect);
             Temp18 = (GUITexture.pixelInset);
             Temp18.height = Height9;
@@ -1944,13 +1940,13 @@ public class LapTimeManagerScript : MonoBehaviour
         foreach ( UnityEngine.GUITexture GUITexture in ListOfOnesOfSeconds )
         {
             System.Single Width10 = default(System.Single);
-            Width10 = ( GUITexture.pixelInset.width ) * (heightBase);
+            Width10 = ( GUITexture.pixelInset.width ) * (ratio);
             UnityEngine.Rect Temp19 = default(UnityEngine.Rect);
             Temp19 = (GUITexture.pixelInset);
             Temp19.width = Width10;
             GUITexture.pixelInset = Temp19;
             System.Single Height10 = default(System.Single);
-            Height10 = ( GUITexture.pixelInset.height ) * (heightBase);
+            Height10 = ( GUITexture.pixelInset.height ) * (ratio);
             UnityEngine.Rect Temp20 = default(UnityEngine.Rect);
             Temp20 = (GUITexture.pixelInset);
             Temp20.height = Height10;
@@ -1959,26 +1955,26 @@ public class LapTimeManagerScript : MonoBehaviour
         foreach ( UnityEngine.GUITexture GUITexture in ListOfOneTenthOfSeconds )
         {
             System.Single Width11 = default(System.Single);
-            Width11 = ( GUITexture.pixelInset.width ) * (heightBase);
+            Width11 = ( GUITexture.pixelInset.width ) * (ratio);
             UnityEngine.Rect Temp21 = default(UnityEngine.Rect);
             Temp21 = (GUITexture.pixelInset);
             Temp21.width = Width11;
             GUITexture.pixelInset = Temp21;
             System.Single Height11 = default(System.Single);
-            Height11 = ( GUITexture.pixelInset.height ) * (heightBase);
+            Height11 = ( GUITexture.pixelInset.height ) * (ratio);
             UnityEngine.Rect Temp22 = default(UnityEngine.Rect);
             Temp22 = (GUITexture.pixelInset);
             Temp22.height = Height11;
             GUITexture.pixelInset = Temp22;
         }
         System.Single Width12 = default(System.Single);
-        Width12 = ( GUITextureHolderDoublePointSecond.pixelInset.width ) * (heightBase);
+        Width12 = ( GUITextureHolderDoublePointSecond.pixelInset.width ) * (ratio);
         UnityEngine.Rect Temp23 = default(UnityEngine.Rect);
         Temp23 = (GUITextureHolderDoublePointSecond.pixelInset);
         Temp23.width = Width12;
         GUITextureHolderDoublePointSecond.pixelInset = Temp23;
         System.Single Height12 = default(System.Single);
-        Height12 = ( GUITextureHolderDoublePointSecond.pixelInset.height ) * (heightBase);
+        Height12 = ( GUITextureHolderDoublePointSecond.pixelInset.height ) * (ratio);
         UnityEngine.Rect Temp24 = default(UnityEngine.Rect);
         Temp24 = (GUITextureHolderDoublePointSecond.pixelInset);
         Temp24.height = Height12;
@@ -1986,26 +1982,26 @@ public class LapTimeManagerScript : MonoBehaviour
         foreach ( UnityEngine.GUITexture GUITexture in ListOfFMinutes )
         {
             System.Single Width13 = default(System.Single);
-            Width13 = ( GUITexture.pixelInset.width ) * (heightBase);
+            Width13 = ( GUITexture.pixelInset.width ) * (ratio);
             UnityEngine.Rect Temp25 = default(UnityEngine.Rect);
             Temp25 = (GUITexture.pixelInset);
             Temp25.width = Width13;
             GUITexture.pixelInset = Temp25;
             System.Single Height13 = default(System.Single);
-            Height13 = ( GUITexture.pixelInset.height ) * (heightBase);
+            Height13 = ( GUITexture.pixelInset.height ) * (ratio);
             UnityEngine.Rect Temp26 = default(UnityEngine.Rect);
             Temp26 = (GUITexture.pixelInset);
             Temp26.height = Height13;
             GUITexture.pixelInset = Temp26;
         }
         System.Single Width14 = default(System.Single);
-        Width14 = ( GUITextureFHolderDoublePointFirst.pixelInset.width ) * (heightBase);
+        Width14 = ( GUITextureFHolderDoublePointFirst.pixelInset.width ) * (ratio);
         UnityEngine.Rect Temp27 = default(UnityEngine.Rect);
         Temp27 = (GUITextureFHolderDoublePointFirst.pixelInset);
         Temp27.width = Width14;
         GUITextureFHolderDoublePointFirst.pixelInset = Temp27;
         System.Single Height14 = default(System.Single);
-        Height14 = ( GUITextureFHolderDoublePointFirst.pixelInset.height ) * (heightBase);
+        Height14 = ( GUITextureFHolderDoublePointFirst.pixelInset.height ) * (ratio);
         UnityEngine.Rect Temp28 = default(UnityEngine.Rect);
         Temp28 = (GUITextureFHolderDoublePointFirst.pixelInset);
         Temp28.height = Height14;
@@ -2013,13 +2009,13 @@ public class LapTimeManagerScript : MonoBehaviour
         foreach ( UnityEngine.GUITexture GUITexture in ListOfFTensOfSeconds )
         {
             System.Single Width15 = default(System.Single);
-            Width15 = ( GUITexture.pixelInset.width ) * (heightBase);
+            Width15 = ( GUITexture.pixelInset.width ) * (ratio);
             UnityEngine.Rect Temp29 = default(UnityEngine.Rect);
             Temp29 = (GUITexture.pixelInset);
             Temp29.width = Width15;
             GUITexture.pixelInset = Temp29;
             System.Single Height15 = default(System.Single);
-            Height15 = ( GUITexture.pixelInset.height ) * (heightBase);
+            Height15 = ( GUITexture.pixelInset.height ) * (ratio);
             UnityEngine.Rect Temp30 = default(UnityEngine.Rect);
             Temp30 = (GUITexture.pixelInset);
             Temp30.height = Height15;
@@ -2028,13 +2024,13 @@ public class LapTimeManagerScript : MonoBehaviour
         foreach ( UnityEngine.GUITexture GUITexture in ListOfFOnesOfSeconds )
         {
             System.Single Width16 = default(System.Single);
-            Width16 = ( GUITexture.pixelInset.width ) * (heightBase);
+            Width16 = ( GUITexture.pixelInset.width ) * (ratio);
             UnityEngine.Rect Temp31 = default(UnityEngine.Rect);
             Temp31 = (GUITexture.pixelInset);
             Temp31.width = Width16;
             GUITexture.pixelInset = Temp31;
             System.Single Height16 = default(System.Single);
-            Height16 = ( GUITexture.pixelInset.height ) * (heightBase);
+            Height16 = ( GUITexture.pixelInset.height ) * (ratio);
             UnityEngine.Rect Temp32 = default(UnityEngine.Rect);
             Temp32 = (GUITexture.pixelInset);
             Temp32.height = Height16;
@@ -2043,26 +2039,26 @@ public class LapTimeManagerScript : MonoBehaviour
         foreach ( UnityEngine.GUITexture GUITexture in ListOfFOneTenthOfSeconds )
         {
             System.Single Width17 = default(System.Single);
-            Width17 = ( GUITexture.pixelInset.width ) * (heightBase);
+            Width17 = ( GUITexture.pixelInset.width ) * (ratio);
             UnityEngine.Rect Temp33 = default(UnityEngine.Rect);
             Temp33 = (GUITexture.pixelInset);
             Temp33.width = Width17;
             GUITexture.pixelInset = Temp33;
             System.Single Height17 = default(System.Single);
-            Height17 = ( GUITexture.pixelInset.height ) * (heightBase);
+            Height17 = ( GUITexture.pixelInset.height ) * (ratio);
             UnityEngine.Rect Temp34 = default(UnityEngine.Rect);
             Temp34 = (GUITexture.pixelInset);
             Temp34.height = Height17;
             GUITexture.pixelInset = Temp34;
         }
         System.Single Width18 = default(System.Single);
-        Width18 = ( GUITextureFHolderDoublePointSecond.pixelInset.width ) * (heightBase);
+        Width18 = ( GUITextureFHolderDoublePointSecond.pixelInset.width ) * (ratio);
         UnityEngine.Rect Temp35 = default(UnityEngine.Rect);
         Temp35 = (GUITextureFHolderDoublePointSecond.pixelInset);
         Temp35.width = Width18;
         GUITextureFHolderDoublePointSecond.pixelInset = Temp35;
         System.Single Height18 = default(System.Single);
-        Height18 = ( GUITextureFHolderDoublePointSecond.pixelInset.height ) * (heightBase);
+        Height18 = ( GUITextureFHolderDoublePointSecond.pixelInset.height ) * (ratio);
         UnityEngine.Rect Temp36 = default(UnityEngine.Rect);
         Temp36 = (GUITextureFHolderDoublePointSecond.pixelInset);
         Temp36.height = Height18;
@@ -2070,26 +2066,26 @@ public class LapTimeManagerScript : MonoBehaviour
         foreach ( UnityEngine.GUITexture GUITexture in ListOfEMinutes )
         {
             System.Single Width19 = default(System.Single);
-            Width19 = ( GUITexture.pixelInset.width ) * (heightBase);
+            Width19 = ( GUITexture.pixelInset.width ) * (ratio);
             UnityEngine.Rect Temp37 = default(UnityEngine.Rect);
             Temp37 = (GUITexture.pixelInset);
             Temp37.width = Width19;
             GUITexture.pixelInset = Temp37;
             System.Single Height19 = default(System.Single);
-            Height19 = ( GUITexture.pixelInset.height ) * (heightBase);
+            Height19 = ( GUITexture.pixelInset.height ) * (ratio);
             UnityEngine.Rect Temp38 = default(UnityEngine.Rect);
             Temp38 = (GUITexture.pixelInset);
             Temp38.height = Height19;
             GUITexture.pixelInset = Temp38;
         }
         System.Single Width20 = default(System.Single);
-        Width20 = ( GUITextureEHolderDoublePointFirst.pixelInset.width ) * (heightBase);
+        Width20 = ( GUITextureEHolderDoublePointFirst.pixelInset.width ) * (ratio);
         UnityEngine.Rect Temp39 = default(UnityEngine.Rect);
         Temp39 = (GUITextureEHolderDoublePointFirst.pixelInset);
         Temp39.width = Width20;
         GUITextureEHolderDoublePointFirst.pixelInset = Temp39;
         System.Single Height20 = default(System.Single);
-        Height20 = ( GUITextureEHolderDoublePointFirst.pixelInset.height ) * (heightBase);
+        Height20 = ( GUITextureEHolderDoublePointFirst.pixelInset.height ) * (ratio);
         UnityEngine.Rect Temp40 = default(UnityEngine.Rect);
         Temp40 = (GUITextureEHolderDoublePointFirst.pixelInset);
         Temp40.height = Height20;
@@ -2097,13 +2093,13 @@ public class LapTimeManagerScript : MonoBehaviour
         foreach ( UnityEngine.GUITexture GUITexture in ListOfETensOfSeconds )
         {
             System.Single Width21 = default(System.Single);
-            Width21 = ( GUITexture.pixelInset.width ) * (heightBase);
+            Width21 = ( GUITexture.pixelInset.width ) * (ratio);
             UnityEngine.Rect Temp41 = default(UnityEngine.Rect);
             Temp41 = (GUITexture.pixelInset);
             Temp41.width = Width21;
             GUITexture.pixelInset = Temp41;
             System.Single Height21 = default(System.Single);
-            Height21 = ( GUITexture.pixelInset.height ) * (heightBase);
+            Height21 = ( GUITexture.pixelInset.height ) * (ratio);
             UnityEngine.Rect Temp42 = default(UnityEngine.Rect);
             Temp42 = (GUITexture.pixelInset);
             Temp42.height = Height21;
@@ -2112,13 +2108,13 @@ public class LapTimeManagerScript : MonoBehaviour
         foreach ( UnityEngine.GUITexture GUITexture in ListOfEOnesOfSeconds )
         {
             System.Single Width22 = default(System.Single);
-            Width22 = ( GUITexture.pixelInset.width ) * (heightBase);
+            Width22 = ( GUITexture.pixelInset.width ) * (ratio);
             UnityEngine.Rect Temp43 = default(UnityEngine.Rect);
             Temp43 = (GUITexture.pixelInset);
             Temp43.width = Width22;
             GUITexture.pixelInset = Temp43;
             System.Single Height22 = default(System.Single);
-            Height22 = ( GUITexture.pixelInset.height ) * (heightBase);
+            Height22 = ( GUITexture.pixelInset.height ) * (ratio);
             UnityEngine.Rect Temp44 = default(UnityEngine.Rect);
             Temp44 = (GUITexture.pixelInset);
             Temp44.height = Height22;
@@ -2127,26 +2123,26 @@ public class LapTimeManagerScript : MonoBehaviour
         foreach ( UnityEngine.GUITexture GUITexture in ListOfEOneTenthOfSeconds )
         {
             System.Single Width23 = default(System.Single);
-            Width23 = ( GUITexture.pixelInset.width ) * (heightBase);
+            Width23 = ( GUITexture.pixelInset.width ) * (ratio);
             UnityEngine.Rect Temp45 = default(UnityEngine.Rect);
             Temp45 = (GUITexture.pixelInset);
             Temp45.width = Width23;
             GUITexture.pixelInset = Temp45;
             System.Single Height23 = default(System.Single);
-            Height23 = ( GUITexture.pixelInset.height ) * (heightBase);
+            Height23 = ( GUITexture.pixelInset.height ) * (ratio);
             UnityEngine.Rect Temp46 = default(UnityEngine.Rect);
             Temp46 = (GUITexture.pixelInset);
             Temp46.height = Height23;
             GUITexture.pixelInset = Temp46;
         }
         System.Single Width24 = default(System.Single);
-        Width24 = ( GUITextureEHolderDoublePointSecond.pixelInset.width ) * (heightBase);
+        Width24 = ( GUITextureEHolderDoublePointSecond.pixelInset.width ) * (ratio);
         UnityEngine.Rect Temp47 = default(UnityEngine.Rect);
         Temp47 = (GUITextureEHolderDoublePointSecond.pixelInset);
         Temp47.width = Width24;
         GUITextureEHolderDoublePointSecond.pixelInset = Temp47;
         System.Single Height24 = default(System.Single);
-        Height24 = ( GUITextureEHolderDoublePointSecond.pixelInset.height ) * (heightBase);
+        Height24 = ( GUITextureEHolderDoublePointSecond.pixelInset.height ) * (ratio);
         UnityEngine.Rect Temp48 = default(UnityEngine.Rect);
         Temp48 = (GUITextureEHolderDoublePointSecond.pixelInset);
         Temp48.height = Height24;
@@ -2178,9 +2174,9 @@ public class LapTimeManagerScript : MonoBehaviour
         UnityEngine.Vector3 temp9ForMinutes = ( ( GUITextureHolderTensOfSeconds ).transform.position );
         temp9ForMinutes.x = temp8ForMinutes;
         ( GUITextureHolderTensOfSeconds ).transform.position = temp9ForMinutes;
-        System.Single tenSepSep = ( ( GUITextureHolderRaceTimeLabel ).transform.position.y );
+        System.Single temp1 = ( ( GUITextureHolderRaceTimeLabel ).transform.position.y );
         UnityEngine.Vector3 temp2 = ( ( GUITextureHolderTensOfSeconds ).transform.position );
-        temp2.y = tenSepSep;
+        temp2.y = temp1;
         ( GUITextureHolderTensOfSeconds ).transform.position = temp2;
         System.Single temp3 = ( ( GUITextureHolderTensOfSeconds ).transform.position.x + digitGUITextureWidth - (0.016f) );
         UnityEngine.Vector3 temp4 = ( ( GUITextureHolderOnesOfSeconds ).transform.position );
@@ -2233,9 +2229,9 @@ public class LapTimeManagerScript : MonoBehaviour
         UnityEngine.Vector3 temp9ForMinutes = ( ( GUITextureFHolderTensOfSeconds ).transform.position );
         temp9ForMinutes.x = temp8ForMinutes;
         ( GUITextureFHolderTensOfSeconds ).transform.position = temp9ForMinutes;
-        System.Single tenSepSep = ( ( GUITextureFHolderFastestLapTimeLabel ).transform.position.y );
+        System.Single temp1 = ( ( GUITextureFHolderFastestLapTimeLabel ).transform.position.y );
         UnityEngine.Vector3 temp2 = ( ( GUITextureFHolderTensOfSeconds ).transform.position );
-        temp2.y = tenSepSep;
+        temp2.y = temp1;
         ( GUITextureFHolderTensOfSeconds ).transform.position = temp2;
         System.Single temp3 = ( ( GUITextureFHolderTensOfSeconds ).transform.position.x + digitGUITextureWidth - (0.016f) );
         UnityEngine.Vector3 temp4 = ( ( GUITextureFHolderOnesOfSeconds ).transform.position );
@@ -2288,9 +2284,9 @@ public class LapTimeManagerScript : MonoBehaviour
         UnityEngine.Vector3 temp9ForMinutes = ( ( GUITextureEHolderTensOfSeconds ).transform.position );
         temp9ForMinutes.x = temp8ForMinutes;
         ( GUITextureEHolderTensOfSeconds ).transform.position = temp9ForMinutes;
-        System.Single tenSepSep = ( ( GUITextureEHolderEliminationTimerLabel ).transform.position.y );
+        System.Single temp1 = ( ( GUITextureEHolderEliminationTimerLabel ).transform.position.y );
         UnityEngine.Vector3 temp2 = ( ( GUITextureEHolderTensOfSeconds ).transform.position );
-        temp2.y = tenSepSep;
+        temp2.y = temp1;
         ( GUITextureEHolderTensOfSeconds ).transform.position = temp2;
         System.Single temp3 = ( ( GUITextureEHolderTensOfSeconds ).transform.position.x + digitGUITextureWidth - (0.016f) );
         UnityEngine.Vector3 temp4 = ( ( GUITextureEHolderOnesOfSeconds ).transform.position );
